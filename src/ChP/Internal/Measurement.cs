@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using NationalInstruments.InstrumentFramework.RFSigAn;
+using NationalInstruments.InstrumentFramework.RFmx.Mode;
 using NationalInstruments.InstrumentFramework.RFmx.RFSigAn;
 using NationalInstruments.RFmx.WcdmaMX;
 using StringsResources = NationalInstruments.InstrumentFramework.RFSigAn.Resources.Strings;
@@ -105,6 +106,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Chp.Internal
             var measurementTraces = MeasurementTraces.CreateMeasurementTraces(modeAttributes, measurementResultCollections, markerCollection);
             _defaultVisibleTraces = measurementTraces;
             return measurementTraces;
+        }
+
+        protected override IEnumerable<IResultsTablesGrouping> CreateResultsTablesGroupings()
+        {
+            return CreateDefaultResultsTablesGroupings(new MeasurementResultsFormatter());
         }
     }
 }

@@ -5,7 +5,7 @@ using NationalInstruments.InstrumentFramework.Plugin.SettingsPanel;
 using NationalInstruments.InstrumentFramework.RFSigAn;
 using NationalInstruments.InstrumentFramework.RFSigAn.Resources;
 using NationalInstruments.InstrumentFramework.RFmx.RFSigAn;
-using AttributeTag = NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal.AttributeTag;
+using AttributeTag = NationalInstruments.InstrumentFramework.RFmx.Wcdma.AttributeTag;
 
 namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
 {

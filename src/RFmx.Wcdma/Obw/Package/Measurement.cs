@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using NationalInstruments.InstrumentFramework.RFmx.Mode;
 using NationalInstruments.InstrumentFramework.RFmx.RFSigAn;
 using NationalInstruments.InstrumentFramework.RFSigAn;
 
@@ -63,6 +64,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Obw.Internal
             _defaultVisibleTraces = traces;
 
             return traces;
+        }
+
+        protected override IEnumerable<IResultsTablesGrouping> CreateResultsTablesGroupings()
+        {
+            return CreateDefaultResultsTablesGroupings(new MeasurementResultsFormatter());
         }
 
         private static readonly AttributeTag[] _attributesForDataCaptureConfiguration = new[]

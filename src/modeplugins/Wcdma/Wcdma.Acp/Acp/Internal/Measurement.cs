@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using NationalInstruments.InstrumentFramework.RFmx.Mode;
 using NationalInstruments.InstrumentFramework.RFmx.RFSigAn;
 using NationalInstruments.InstrumentFramework.RFSigAn;
 
@@ -94,6 +95,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
     {
       _defaultVisibleTraces = MeasurementTraces.CreateMeasurementTraces(modeAttributes, measurementResultCollections, markerCollection);
       return _defaultVisibleTraces;
+    }
+
+    protected override IEnumerable<IResultsTablesGrouping> CreateResultsTablesGroupings()
+    {
+      return CreateDefaultResultsTablesGroupings(new MeasurementResultsFormatter());
     }
     #endregion
 

@@ -1,0 +1,184 @@
+// Stand-in for InstrumentStudio's attribute factory (the host is not available here).
+// The overloads exist because the plug-in's files name the same arguments in different ways.
+using System.Collections.Generic;
+using System.Linq;
+using NationalInstruments.InstrumentFramework.RFSigAn;
+
+namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
+{
+    public static class AttributeFactory
+    {
+        public delegate int FetchComplexTraceArrayDelegate(IDriverOperations driverOperations, string[] selectorStrings, double timeout, out IEnumerable<GenericWaveform<ComplexSingle>> data);
+
+        public delegate int FetchAnalogWaveformDelegate(IDriverOperations driverOperations, string selectorString, double timeout, ref AnalogWaveform<float> data);
+
+        public delegate int FetchPointTraceDelegate(IDriverOperations driverOperations, string selectorString, double timeout, ref PointWaveform data);
+
+        public delegate int FetchFloatSpectrumDelegate(IDriverOperations driverOperations, string selectorString, double timeout, ref Spectrum<float> data);
+
+        public delegate int FetchFloatSpectrumArrayDelegate(IDriverOperations driverOperations, string[] selectorStrings, double timeout, out Spectrum<float>[] data);
+
+        private delegate int FetchOneDelegate<T>(IDriverOperations driverOperations, string selectorString, double timeout, ref T data);
+
+        private static AttributeInfo Info(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IEnumerable<KeyValuePair<string, int>> selector,
+            bool isRepeated, bool isSemiHidden, string displayName, string tag, string folder, IStateChecker stateChecker)
+        {
+            return new AttributeInfo
+            {
+                Access = access,
+                UpdateBehavior = updateBehavior,
+                Identifier = identifier,
+                SelectorStringDictionary = selector?.ToDictionary(pair => pair.Key, pair => pair.Value),
+                IsRepeated = isRepeated,
+                IsSemiHidden = isSemiHidden,
+                DisplayName = displayName,
+                Tag = tag,
+                Folder = folder,
+                StateChecker = stateChecker,
+            };
+        }
+
+        private static TraceAttribute<T>.FetchDelegate FetchFirst<T>(FetchOneDelegate<T> fetch) where T : class
+        {
+            return (IDriverOperations driverOperations, string[] selectorStrings, double timeout, out T data) =>
+            {
+                data = null;
+                return fetch(driverOperations, selectorStrings[0], timeout, ref data);
+            };
+        }
+
+        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehaviorAfterSet, int resultIdentifier, Dictionary<string, int> repeatedResultsSpecifiers,
+            bool readOnly, bool isPublic, string displayName, string tag, string folder, IStateChecker stateChecker, double defaultValue,
+            IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, AttributeFormatter formatter, bool persistable)
+        {
+            return new DoubleAttribute(Info(access, updateBehaviorAfterSet, resultIdentifier, repeatedResultsSpecifiers, readOnly, isPublic, displayName, tag, folder, stateChecker),
+                defaultValue, unitsChecker, rangeChecker, formatter);
+        }
+
+        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IDictionary<string, int> selector,
+            bool isRepeated, bool isSemiHidden, string displayName, string tag, string folder, IStateChecker stateChecker, double defaultValue,
+            IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, AttributeFormatter formatter, bool caseSensitiveStringValues)
+        {
+            return CreateDoubleAttribute(access, updateBehavior, identifier, new Dictionary<string, int>(selector), isRepeated, isSemiHidden, displayName, tag, folder, stateChecker,
+                defaultValue, unitsChecker, rangeChecker, formatter, caseSensitiveStringValues);
+        }
+
+        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IReadOnlyDictionary<string, int> attributeDependencies,
+            bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, double defaultValue,
+            IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, AttributeFormatter formatter, bool supportsExpert)
+        {
+            return CreateDoubleAttribute(access, updateBehavior, identifier, attributeDependencies.ToDictionary(pair => pair.Key, pair => pair.Value), isRepeated, isSemiHidden,
+                displayName, attributeTag, folder, stateChecker, defaultValue, unitsChecker, rangeChecker, formatter, supportsExpert);
+        }
+
+        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IEnumerable<KeyValuePair<string, int>> selector,
+            bool persistInPreset, bool persistInStringConfiguration, string displayName, string idString, string group, IStateChecker stateChecker, double fallBackValue,
+            IUnitsChecker checksUnitsWhenWriting, DefaultDoubleRangeChecker checksInputRangeWhenWriting, AttributeFormatter doubleFormatter, bool inDataPostDeserialization)
+        {
+            return CreateDoubleAttribute(access, updateBehavior, identifier, selector.ToDictionary(pair => pair.Key, pair => pair.Value), persistInPreset, persistInStringConfiguration,
+                displayName, idString, group, stateChecker, fallBackValue, checksUnitsWhenWriting, checksInputRangeWhenWriting, doubleFormatter, inDataPostDeserialization);
+        }
+
+        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> selector,
+            bool isRepeated, bool isSemiHidden, string displayName, string tag, string folder, IStateChecker stateChecker, double defaultValue,
+            IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, int significantDigits, DoubleFormattingMode formattingMode, bool caseSensitiveStringValues)
+        {
+            return CreateDoubleAttribute(access, updateBehavior, identifier, selector, isRepeated, isSemiHidden, displayName, tag, folder, stateChecker, defaultValue,
+                unitsChecker, rangeChecker, new SignificantDigitsFormatter(significantDigits, formattingMode), caseSensitiveStringValues);
+        }
+
+        public static EnumAttribute<T> CreateEnumAttribute<T>(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
+            bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, Dictionary<T, string> values, T defaultValue,
+            bool supportsExpert, bool readOnly = false, bool filterRange = false)
+        {
+            return new EnumAttribute<T>(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker),
+                values, defaultValue);
+        }
+
+        public static EnumAttribute<T> CreateEnumAttribute<T>(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IDictionary<string, int> selector,
+            bool persistInPreset, bool persistInStringConfiguration, string displayName, string idString, string group, IStateChecker stateChecker,
+            Dictionary<T, string> enumValueToStringMap, T fallbackValue, bool supportsExpert, bool inDataPostDeserialization)
+        {
+            return CreateEnumAttribute(access, updateBehavior, identifier, new Dictionary<string, int>(selector), persistInPreset, persistInStringConfiguration, displayName, idString,
+                group, stateChecker, enumValueToStringMap, fallbackValue, supportsExpert);
+        }
+
+        public static IntegerAttribute CreateIntegerAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
+            bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, long defaultValue,
+            IUnitsChecker unitsChecker, DefaultIntegerRangeChecker rangeChecker, bool supportsExpert)
+        {
+            return new IntegerAttribute(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker),
+                defaultValue, unitsChecker, rangeChecker);
+        }
+
+        public static IntegerCoercibleAttribute CreateIntegerCoercibleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
+            bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, long defaultValue,
+            IUnitsChecker unitsChecker, Range range, bool supportsExpert)
+        {
+            return new IntegerCoercibleAttribute(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker),
+                defaultValue, unitsChecker, range);
+        }
+
+        public static BooleanAttribute CreateBooleanAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
+            bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, bool defaultValue, bool supportsExpert)
+        {
+            return new BooleanAttribute(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker),
+                defaultValue);
+        }
+
+        public static BooleanAttribute CreateBooleanEnumAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
+            bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, bool defaultValue, bool supportsExpert)
+        {
+            return CreateBooleanAttribute(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker,
+                defaultValue, supportsExpert);
+        }
+
+        public static MeasurementEnabledAttribute CreateMeasurementEnabledAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int measurementEnabledIdentifier,
+            int identifier, Dictionary<string, int> attributeDependencies, bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder,
+            IStateChecker stateChecker, bool supportsExpert)
+        {
+            return new MeasurementEnabledAttribute(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder,
+                stateChecker), measurementEnabledIdentifier);
+        }
+
+        public static TraceAttribute<Spectrum<float>> CreateFloatSpectrumAttribute(AttributeAccess access, UpdateBehavior updateBehaviorAfterSet, int resultIdentifier,
+            Dictionary<string, int> repeatedResultsSpecifiers, bool readOnly, string displayName, string tag, string folder, IStateChecker stateChecker,
+            FetchFloatSpectrumDelegate fetchFloatSpectrum, IUnitsChecker unitsChecker)
+        {
+            return new TraceAttribute<Spectrum<float>>(Info(access, updateBehaviorAfterSet, resultIdentifier, repeatedResultsSpecifiers, false, readOnly, displayName, tag, folder,
+                stateChecker), null, FetchFirst<Spectrum<float>>(fetchFloatSpectrum.Invoke), unitsChecker);
+        }
+
+        public static TraceAttribute<Spectrum<float>[]> CreateFloatSpectrumArrayAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int arraySize,
+            Dictionary<string, int> selectorString, bool hidden, string description, string tag, string folderName, IStateChecker stateChecker,
+            SelectorStringsBuilder selectorStringBuilder, FetchFloatSpectrumArrayDelegate fetchSpectrumArrayDelegate, IUnitsChecker unitsChecker)
+        {
+            return new TraceAttribute<Spectrum<float>[]>(Info(access, updateBehavior, 0, selectorString, false, hidden, description, tag, folderName, stateChecker),
+                selectorStringBuilder, fetchSpectrumArrayDelegate.Invoke, unitsChecker);
+        }
+
+        public static TraceAttribute<IEnumerable<GenericWaveform<ComplexSingle>>> CreateComplexSingleArrayAttribute(AttributeAccess access, UpdateBehavior updateBehavior,
+            int identifier, Dictionary<string, int> selector, bool isSemiHidden, string label, string tag, string folder, IStateChecker stateChecker,
+            SingleElementSelectorStringsBuilder selectorStringsBuilder, FetchComplexTraceArrayDelegate fetch, IUnitsChecker unitsChecker, IEnumerable<string> plotLegendLabels)
+        {
+            return new TraceAttribute<IEnumerable<GenericWaveform<ComplexSingle>>>(Info(access, updateBehavior, identifier, selector, true, isSemiHidden, label, tag, folder,
+                stateChecker), selectorStringsBuilder, fetch.Invoke, unitsChecker);
+        }
+
+        public static TraceAttribute<AnalogWaveform<float>> CreateFloatWaveformAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier,
+            Dictionary<string, int> selector, bool isSemiHidden, string label, string tag, string folder, IStateChecker stateChecker, FetchAnalogWaveformDelegate fetch,
+            IUnitsChecker unitsChecker, Units xUnits, double xIncrement)
+        {
+            return new TraceAttribute<AnalogWaveform<float>>(Info(access, updateBehavior, identifier, selector, true, isSemiHidden, label, tag, folder, stateChecker), null,
+                FetchFirst<AnalogWaveform<float>>(fetch.Invoke), unitsChecker);
+        }
+
+        public static TraceAttribute<PointWaveform> CreatePointWaveformAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier,
+            Dictionary<string, int> selector, bool isSemiHidden, string label, string tag, string folder, IStateChecker stateChecker, FetchPointTraceDelegate fetch,
+            Units xUnits, IUnitsChecker unitsChecker)
+        {
+            return new TraceAttribute<PointWaveform>(Info(access, updateBehavior, identifier, selector, true, isSemiHidden, label, tag, folder, stateChecker), null,
+                FetchFirst<PointWaveform>(fetch.Invoke), unitsChecker);
+        }
+    }
+}

@@ -1,0 +1,76 @@
+// Stand-in for parts of InstrumentStudio's framework that the plug-in imports (the host is not available here).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NationalInstruments.InstrumentFramework.RFSigAn;
+
+namespace NationalInstruments.Core
+{
+    /// <summary>Runs an action when disposed.</summary>
+    public sealed class DisposeAction : IDisposable
+    {
+        private Action _action;
+
+        public DisposeAction(Action action)
+        {
+            _action = action;
+        }
+
+        public void Dispose()
+        {
+            _action?.Invoke();
+            _action = null;
+        }
+    }
+
+    /// <summary>Attributes whose values the host verifies against the driver after it writes them.</summary>
+    public sealed class VerifiableAttributes
+    {
+        public VerifiableAttributes(IDriverAttribute[] attributes)
+        {
+            Attributes = attributes;
+        }
+
+        public IDriverAttribute[] Attributes { get; }
+    }
+
+    public static class InstrumentMementoUtility
+    {
+        private static readonly HashSet<IDriverAttribute> _unverified = new HashSet<IDriverAttribute>();
+
+        public static bool IsVerified(IDriverAttribute attribute) => !_unverified.Contains(attribute);
+
+        public static bool EnableVerify(VerifiableAttributes attributes) => attributes.Attributes.Count(_unverified.Remove) > 0;
+
+        public static bool DisableVerify(VerifiableAttributes attributes) => attributes.Attributes.Count(_unverified.Add) > 0;
+    }
+}
+
+// Namespaces that plug-in files import without using anything from them.
+namespace NationalInstruments.InstrumentFramework.Plugin
+{
+    internal static class PluginNamespace
+    {
+    }
+}
+
+namespace NationalInstruments.InstrumentFramework.Plugin.SettingsPanel
+{
+    internal static class SettingsPanelNamespace
+    {
+    }
+}
+
+namespace NationalInstruments.ApplicationFramework
+{
+    internal static class ApplicationFrameworkNamespace
+    {
+    }
+}
+
+namespace NationalInstruments.Composition
+{
+    internal static class CompositionNamespace
+    {
+    }
+}
