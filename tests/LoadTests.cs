@@ -1,5 +1,4 @@
 using System.Linq;
-using NationalInstruments.InstrumentFramework.RFmx.Mode;
 using Xunit;
 
 namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
@@ -15,15 +14,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
                 modeFactory.Value.GetSupportedMeasurements().OrderBy(name => name));
             Assert.Equal("WCDMA", modeFactory.Metadata.DisplayName);
             Assert.Equal(5312512, modeFactory.Value.MeasurementEnabledAttributeIdentifiersByName["Modulation Accuracy"]);
+            Assert.Equal(5255168, modeFactory.Value.MeasurementEnabledAttributeIdentifiersByName["Channel Power"]);
             Assert.Equal(6, modeFactory.Value.MeasurementEnabledAttributeIdentifiersByName.Values.Distinct().Count());
-        }
-    }
-
-    internal static class TestHost
-    {
-        public static System.Lazy<IModeFactory, IModeFactoryInformation> LoadModeFactory()
-        {
-            return ModeHost.LoadModeFactory(typeof(ModeFactory).Assembly.Location, "Wcdma");
         }
     }
 }
