@@ -1,5 +1,4 @@
 // Stand-in for the NI-RFmx instrument session (not available here): it keeps its WCDMA signal configurations by name.
-using System;
 using System.Collections.Generic;
 using NationalInstruments.InstrumentFramework.RFmx.Mode;
 using NationalInstruments.RFmx.WcdmaMX;
@@ -10,7 +9,7 @@ namespace NationalInstruments.RFmx.InstrMX
 
     public enum RFmxInstrMXSignalConfigurationState { Cleared = 0, Committed = 1 }
 
-    public sealed class RFmxInstrMX : IDisposable
+    public sealed class RFmxInstrMX
     {
         private readonly Dictionary<string, RFmxWcdmaMX> _wcdmaSignals = new Dictionary<string, RFmxWcdmaMX>();
 
@@ -36,8 +35,6 @@ namespace NationalInstruments.RFmx.InstrMX
             signalCommitted = signal != null && signal.IsCommitted ? 1 : 0;
             return 0;
         }
-
-        public void Dispose() => _wcdmaSignals.Clear();
 
         internal RFmxWcdmaMX GetOrAddWcdmaSignal(string signalName)
         {

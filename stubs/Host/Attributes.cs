@@ -113,8 +113,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         public virtual void Query(IDriverOperations driverOperations, IInstrumentNotificationCollection notificationCollection)
         {
         }
-
-        public override string ToString() => $"{Tag} = {Value}";
     }
 
     public class DriverAttribute<T> : DriverAttribute
@@ -187,16 +185,15 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         }
 
         public IUnitsChecker UnitsChecker { get; }
-        public int LastErrorCode { get; private set; }
 
         public override void Query(IDriverOperations driverOperations, IInstrumentNotificationCollection notificationCollection)
         {
             var selectorStrings = _selectorStringsBuilder?.Build(driverOperations) ?? new[] { GetSelectorString(driverOperations) };
-            LastErrorCode = _fetch(driverOperations, selectorStrings, Timeout, out T data);
+            _fetch(driverOperations, selectorStrings, FetchTimeout, out T data);
             CurrentValue = data;
         }
 
-        public const double Timeout = 10.0;
+        private const double FetchTimeout = 10.0;
     }
 
     public interface IUnitsChecker
@@ -230,19 +227,14 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         public double Max { get; }
     }
 
-    public sealed class DefaultIntegerRangeChecker
+    public sealed class DefaultIntegerRangeChecker : Range
     {
-        public DefaultIntegerRangeChecker(long min, long max)
+        public DefaultIntegerRangeChecker(long min, long max) : base(min, max)
         {
-            Min = min;
-            Max = max;
         }
-
-        public long Min { get; }
-        public long Max { get; }
     }
 
-    public sealed class Range
+    public class Range
     {
         public Range(long min, long max)
         {

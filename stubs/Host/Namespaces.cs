@@ -1,7 +1,5 @@
 // Stand-in for parts of InstrumentStudio's framework that the plug-in imports (the host is not available here).
 using System;
-using System.Collections.Generic;
-using System.Linq;
 using NationalInstruments.InstrumentFramework.RFSigAn;
 
 namespace NationalInstruments.Core
@@ -34,15 +32,16 @@ namespace NationalInstruments.Core
         public IDriverAttribute[] Attributes { get; }
     }
 
+    /// <summary>Turns off and on the host's check of attribute values after it writes them; the stand-in writes nothing to the driver.</summary>
     public static class InstrumentMementoUtility
     {
-        private static readonly HashSet<IDriverAttribute> _unverified = new HashSet<IDriverAttribute>();
+        public static void EnableVerify(VerifiableAttributes attributes)
+        {
+        }
 
-        public static bool IsVerified(IDriverAttribute attribute) => !_unverified.Contains(attribute);
-
-        public static bool EnableVerify(VerifiableAttributes attributes) => attributes.Attributes.Count(_unverified.Remove) > 0;
-
-        public static bool DisableVerify(VerifiableAttributes attributes) => attributes.Attributes.Count(_unverified.Add) > 0;
+        public static void DisableVerify(VerifiableAttributes attributes)
+        {
+        }
     }
 }
 

@@ -130,7 +130,7 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
 
         public void AddItem(IViewModelAttribute item) => Items.Add(item);
 
-        public IViewModelAttribute CreateItem(IDriverAttribute attribute) => new SettingsPanelItem(attribute, _attributes, _deviceCapabilities);
+        private IViewModelAttribute CreateItem(IDriverAttribute attribute) => new SettingsPanelItem(attribute, _attributes, _deviceCapabilities);
 
         public IEnumerable<IViewModelAttribute> CreateViewModelAttributesFromTags(IEnumerable<IEnumerable<string>> tagRows, Dictionary<string, IDriverAttribute> attributeDictionary)
         {

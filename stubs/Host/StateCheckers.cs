@@ -15,27 +15,38 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         IEnumerable<IDriverAttribute> GetAttributesCausingVisibilityChange(IEnumerable<IDriverAttribute> attributes);
     }
 
-    /// <summary>Shows the attribute while the attribute with the given tag has one of the given values.</summary>
-    public class EnumValueBasedVisibilityStateChecker<T> : BaseEnabledStateChecker
+    /// <summary>A checker that follows the value of the attribute with the given tag.</summary>
+    public abstract class AttributeValueStateChecker<TAttribute> : BaseEnabledStateChecker where TAttribute : IDriverAttribute
     {
         private readonly string _tag;
-        private readonly T[] _values;
 
-        public EnumValueBasedVisibilityStateChecker(string tag, T[] values)
+        protected AttributeValueStateChecker(string tag)
         {
             _tag = tag;
+        }
+
+        protected TAttribute GetAttribute(IEnumerable<IDriverAttribute> attributes) => (TAttribute)attributes.GetAttributeFromTag(_tag);
+
+        public override IEnumerable<IDriverAttribute> GetAttributesCausingVisibilityChange(IEnumerable<IDriverAttribute> attributes)
+        {
+            return new IDriverAttribute[] { GetAttribute(attributes) };
+        }
+    }
+
+    /// <summary>Shows the attribute while the attribute with the given tag has one of the given values.</summary>
+    public class EnumValueBasedVisibilityStateChecker<T> : AttributeValueStateChecker<IEnumAttribute<T>>
+    {
+        private readonly T[] _values;
+
+        public EnumValueBasedVisibilityStateChecker(string tag, T[] values) : base(tag)
+        {
             _values = values;
         }
 
         public override void CheckState(IEnumerable<IDriverAttribute> attributes, IDeviceCapabilities deviceCapabilities, out bool visible, out bool enabled)
         {
             base.CheckState(attributes, deviceCapabilities, out visible, out enabled);
-            visible = _values.Contains(((IEnumAttribute<T>)attributes.GetAttributeFromTag(_tag)).CurrentValue);
-        }
-
-        public override IEnumerable<IDriverAttribute> GetAttributesCausingVisibilityChange(IEnumerable<IDriverAttribute> attributes)
-        {
-            return new[] { attributes.GetAttributeFromTag(_tag) };
+            visible = _values.Contains(GetAttribute(attributes).CurrentValue);
         }
     }
 
@@ -67,28 +78,20 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
     }
 
     /// <summary>Shows a result while its measurement is enabled.</summary>
-    public class MeasurementResultStateChecker : BaseEnabledStateChecker
+    public class MeasurementResultStateChecker : AttributeValueStateChecker<IBooleanAttribute>
     {
-        private readonly string _measurementEnabledTag;
-
-        public MeasurementResultStateChecker(string measurementEnabledTag)
+        public MeasurementResultStateChecker(string measurementEnabledTag) : base(measurementEnabledTag)
         {
-            _measurementEnabledTag = measurementEnabledTag;
         }
 
         public override void CheckState(IEnumerable<IDriverAttribute> attributes, IDeviceCapabilities deviceCapabilities, out bool visible, out bool enabled)
         {
             base.CheckState(attributes, deviceCapabilities, out visible, out enabled);
-            visible = ((IBooleanAttribute)attributes.GetAttributeFromTag(_measurementEnabledTag)).CurrentValue;
-        }
-
-        public override IEnumerable<IDriverAttribute> GetAttributesCausingVisibilityChange(IEnumerable<IDriverAttribute> attributes)
-        {
-            return new[] { attributes.GetAttributeFromTag(_measurementEnabledTag) };
+            visible = GetAttribute(attributes).CurrentValue;
         }
     }
 
-    /// <summary>Shows an attribute while the value of the given attribute is one of the given values.</summary>
+    /// <summary>Shows an ACP attribute while the measurement method is one of the given ones.</summary>
     public class MeasurementMethodStateChecker : EnumValueBasedVisibilityStateChecker<long>
     {
         public MeasurementMethodStateChecker(string measurementMethodTag, params AcpMeasurementMethod[] methods)
@@ -98,24 +101,16 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
     }
 
     /// <summary>Enables a value while its auto switch is off.</summary>
-    public class AutoSwitchStateChecker : BaseEnabledStateChecker
+    public class AutoSwitchStateChecker : AttributeValueStateChecker<IBooleanAttribute>
     {
-        private readonly string _autoTag;
-
-        public AutoSwitchStateChecker(string autoTag)
+        public AutoSwitchStateChecker(string autoTag) : base(autoTag)
         {
-            _autoTag = autoTag;
         }
 
         public override void CheckState(IEnumerable<IDriverAttribute> attributes, IDeviceCapabilities deviceCapabilities, out bool visible, out bool enabled)
         {
             base.CheckState(attributes, deviceCapabilities, out visible, out enabled);
-            enabled = !((IBooleanAttribute)attributes.GetAttributeFromTag(_autoTag)).CurrentValue;
-        }
-
-        public override IEnumerable<IDriverAttribute> GetAttributesCausingVisibilityChange(IEnumerable<IDriverAttribute> attributes)
-        {
-            return new[] { attributes.GetAttributeFromTag(_autoTag) };
+            enabled = !GetAttribute(attributes).CurrentValue;
         }
     }
 }
