@@ -115,10 +115,14 @@ internal static class Program
 
         Console.WriteLine("5. Results tables");
         foreach (var measurement in measurements)
+        {
+            if (!measurement.ResultsTablesGroupings.Any())
+                Console.WriteLine($"   {measurement.ShortName}: no results tables (no formatter)");
             foreach (var grouping in measurement.ResultsTablesGroupings)
                 foreach (var subgroup in grouping.Subgroups)
                     Console.WriteLine($"   {measurement.ShortName} {grouping.GroupIdentifier}/{subgroup.SubgroupIdentifier}: " +
                         string.Join(", ", subgroup.Columns.Select(column => column.DisplayName)));
+        }
         modeOperations.Dispose();
     }
 

@@ -166,7 +166,8 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
             var collection = attributeCollectionDictionary[indexTag];
             var selectedGroup = collection.Groups.ElementAtOrDefault((int)Convert.ToInt64(((DriverAttribute)collection.IndexAttribute).Value));
             var attributes = new[] { collection.CountAttribute, collection.IndexAttribute }.Concat(selectedGroup?.Attributes ?? Enumerable.Empty<IDriverAttribute>())
-                .GroupBy(attribute => attribute.Tag).ToDictionary(group => group.Key, group => group.First());
+                .ToDictionary(attribute => attribute.Tag);
+            // With no group to show (a count of 0), only the count and the index show.
             return CreateViewModelAttributesFromTags(tags.Where(tag => selectedGroup != null || attributes.ContainsKey(tag)), attributes);
         }
 
