@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Linq;
 using Xunit;
 
@@ -16,6 +17,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
             Assert.Equal(5312512, modeFactory.Value.MeasurementEnabledAttributeIdentifiersByName["Modulation Accuracy"]);
             Assert.Equal(5255168, modeFactory.Value.MeasurementEnabledAttributeIdentifiersByName["Channel Power"]);
             Assert.Equal(6, modeFactory.Value.MeasurementEnabledAttributeIdentifiersByName.Values.Distinct().Count());
+            var assembly = modeFactory.Value.GetType().Assembly;
+            Assert.Equal(("24.0.0.0", "24.0.0.49505"), (assembly.GetName().Version.ToString(), FileVersionInfo.GetVersionInfo(assembly.Location).FileVersion));
         }
     }
 }

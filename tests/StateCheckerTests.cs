@@ -44,6 +44,20 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
         }
 
         [Fact]
+        public void ModAccTimingChannelSettingsShowOnlyForDownlink()
+        {
+            var host = TestHost.Open();
+            var linkDirection = host.Attribute<EnumAttribute<long>>(AttributeTag.LinkDirection);
+            var settings = new[] { AttributeTag.ModAcc_Downlink_TimingChannelSpreadingFactor, AttributeTag.ModAcc_Downlink_TimingChannelCode }
+                .Select(tag => host.Attribute<IDriverAttribute>(tag)).ToList();
+
+            linkDirection.CurrentValue = 0;
+            Assert.Equal(new[] { true, true }, settings.Select(host.IsVisible));
+            linkDirection.CurrentValue = 1;
+            Assert.Equal(new[] { false, false }, settings.Select(host.IsVisible));
+        }
+
+        [Fact]
         public void DetectedChannelsShowByIndexAgainstTheCountAndOnlyForTheActiveResult()
         {
             var host = TestHost.Measured();
@@ -59,24 +73,23 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
         }
 
         [Fact]
-        public void MultiCarrierLOPerBandShowsOnlyForLOPerBandWithMoreThanOneCarrier()
+        public void MulticarrierIQOriginOffsetShowsOnlyForLOPerBandWithMoreThanOneCarrier()
         {
             var host = TestHost.Open();
-            var stateChecker = new MultiCarrierLOPerBandTransmitterArchitectureStateChecker();
-            bool Visible()
-            {
-                stateChecker.CheckState(host.AllAttributes, host.DeviceCapabilities, out bool visible, out _);
-                return visible;
-            }
+            host.Attribute<IBooleanAttribute>(AttributeTag.ModAcc_MeasurementEnabled).CurrentValue = true;
+            var result = host.GetMeasurement("Modulation Accuracy").Results
+                .Single(attribute => attribute.Tag == AttributeTag.ModAcc_Results_MulticarrierIQOriginOffset.ToString());
             var architecture = host.Attribute<EnumAttribute<long>>(AttributeTag.Advanced_TransmitterArchitecture);
             var carriers = host.Attribute<IntegerAttribute>(AttributeTag.Carrier_NumberofCarriers);
 
-            architecture.CurrentValue = 1;
-            Assert.False(Visible());
-            carriers.CurrentValue = 2;
-            Assert.True(Visible());
             architecture.CurrentValue = 0;
-            Assert.False(Visible());
+            carriers.CurrentValue = 3;
+            Assert.False(host.IsVisible(result));
+            architecture.CurrentValue = 1;
+            carriers.CurrentValue = 1;
+            Assert.False(host.IsVisible(result));
+            carriers.CurrentValue = 3;
+            Assert.True(host.IsVisible(result));
         }
     }
 }

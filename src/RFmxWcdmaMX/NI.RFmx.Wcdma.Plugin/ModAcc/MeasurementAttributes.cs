@@ -10,6 +10,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
     internal static class MeasurementAttributes
     {
         private const string MeasurementFolder = "Modulation Accuracy";
+        private const int Downlink = 0;
 
         /// <summary>
         /// Creates all the Wcdma ModAcc measurement attributes.
@@ -17,6 +18,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
         /// <returns>Measurement attributes.</returns>
         public static IEnumerable<IDriverAttribute> CreateMeasurementAttributes()
         {
+            var downlinkVisibilityStateChecker = new EnumValueBasedVisibilityStateChecker<long>(AttributeTag.LinkDirection.ToString(), new long[] { Downlink });
             var attributes = new List<IDriverAttribute>();
 
             attributes.Add(
@@ -133,7 +135,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     "Timing Channel Spreading Factor",
                     AttributeTag.ModAcc_Downlink_TimingChannelSpreadingFactor.ToString(),
                     MeasurementFolder,
-                    new DefaultStateChecker(),
+                    downlinkVisibilityStateChecker,
                     256L,
                     new DefaultMetricUnitsChecker(Units.None),
                     new DefaultIntegerRangeChecker(int.MinValue, int.MaxValue),
@@ -153,7 +155,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     "Timing Channel Code",
                     AttributeTag.ModAcc_Downlink_TimingChannelCode.ToString(),
                     MeasurementFolder,
-                    new DefaultStateChecker(),
+                    downlinkVisibilityStateChecker,
                     0L,
                     new DefaultMetricUnitsChecker(Units.None),
                     new DefaultIntegerRangeChecker(0L, 255L),

@@ -18,6 +18,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
         /// <returns>Measurement results.</returns>
         public static IEnumerable<IDriverAttribute> CreateMeasurementResults()
         {
+            var multicarrierVisibilityStateChecker = new VisibilityStateChecker(new IStateChecker[]
+            {
+                new MeasurementResultStateChecker(_measurementEnabledTag),
+                new MultiCarrierLOPerBandTransmitterArchitectureStateChecker(),
+            });
             var measurementResults = new List<IDriverAttribute>();
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly,
@@ -25,7 +30,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                 }, true, true, "Multicarrier I/Q Origin Offset", AttributeTag.ModAcc_Results_MulticarrierIQOriginOffset.ToString(),
-                _measurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.LogUnits),
+                _measurementFolder, multicarrierVisibilityStateChecker, double.NaN, new DefaultMetricUnitsChecker(Units.LogUnits),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(),
                     true));
 
