@@ -84,6 +84,8 @@ internal static class Program
         }
 
         Console.WriteLine("4. Measuring a QPSK waveform on the driver stand-in");
+        ((IntegerAttribute)carriers.CountAttribute).CurrentValue = 1;
+        host.CheckState();
         Check(modeOperations.EnableDefaultMeasurement(), "enable the default measurement");
         modeOperations.AnalyzeIQWaveform(CreateQpskWaveform());
         Check(modeOperations.Initiate(), "initiate");
@@ -102,7 +104,7 @@ internal static class Program
             }
         }
         // The stand-in driver has no attribute reads: the host takes ModAcc's number of carriers as the configured one.
-        ((IntegerAttribute)host.GetMeasurement("Modulation Accuracy").ResultCollections[0].CountAttribute).CurrentValue = 2;
+        ((IntegerAttribute)host.GetMeasurement("Modulation Accuracy").ResultCollections[0].CountAttribute).CurrentValue = ((IntegerAttribute)carriers.CountAttribute).CurrentValue;
         host.UpdateAfterMeasurement();
         Console.WriteLine("   ModAcc results per carrier after the update: " + string.Join(", ", host.GetMeasurement("Modulation Accuracy").ResultCollections[0].Groups
             .Select(group => $"{group.Attributes.Count()} results and {group.Collections.Single().Groups.Count} detected channels")));
@@ -172,11 +174,11 @@ internal static class Program
         }
     }
 
-    /// <summary>QPSK symbols at the WCDMA chip rate, four samples a chip, with a small frequency offset.</summary>
+    /// <summary>QPSK symbols at the WCDMA chip rate, eight samples a chip (wide enough for both ACP offsets), with a small frequency offset.</summary>
     private static ComplexWaveform<ComplexSingle> CreateQpskWaveform()
     {
         const double chipRate = 3.84e6, frequencyOffset = 50, amplitude = 0.1;
-        const int samplesPerChip = 4, chips = 2048;
+        const int samplesPerChip = 8, chips = 2048;
         double sampleRate = chipRate * samplesPerChip;
         var random = new Random(1);
         var samples = new ComplexSingle[chips * samplesPerChip];

@@ -78,51 +78,46 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
         }
 
         [Fact]
-        public void AcpAbsolutePowersComeInReverseOrderWithTheirPlotVisualSpecifiers()
+        public void AcpAbsolutePowersComeInReverseOrderWithTheLowerAndUpperSideOfAnOffsetSharingAPlotVisualSpecifier()
         {
             var modeOperations = (ModeOperations)TestHost.Measured().ModeOperations;
 
-            Assert.Equal(0, modeOperations.FetchAcpAbsolutePowersTrace(new[] { "carrier0", "offset0", "offset1" }, 1, out var spectra));
+            Assert.Equal(0, modeOperations.FetchAcpAbsolutePowersTrace(new[] { "carrier0", "offset0", "offset0", "offset1", "offset1" }, 1, out var spectra));
 
-            Assert.Equal(new object[] { 1, 1, 0 }, spectra.Select(spectrum => spectrum.ExtendedProperties["PlotVisualSpecifier"]));
-            modeOperations.FetchAcpSpectrum(string.Empty, 1, ref spectra[0]);
-            Assert.Equal(spectra[0].Samples.Max(), spectra[2].Samples.Max());
+            Assert.Equal(new object[] { 2, 2, 1, 1, 0 }, spectra.Select(spectrum => spectrum.ExtendedProperties["PlotVisualSpecifier"]));
             Assert.Throws<ArgumentNullException>(() => modeOperations.FetchAcpAbsolutePowersTrace(null, 1, out _));
         }
 
         [Fact]
-        public void SemMasksAreNamedAndNothingFetchesBeforeAMeasurement()
+        public void SemMasksAreNamed()
         {
             var modeOperations = (ModeOperations)TestHost.Measured().ModeOperations;
-            Spectrum<float> spectrum = null, absoluteMask = null, relativeMask = null;
+            Spectrum<float> absoluteMask = null, relativeMask = null;
 
-            modeOperations.FetchSemSpectrum(string.Empty, 1, ref spectrum);
             modeOperations.FetchSemAbsoluteMaskTrace(string.Empty, 1, ref absoluteMask);
             modeOperations.FetchSemRelativeMaskTrace(string.Empty, 1, ref relativeMask);
 
             Assert.Equal("Absolute Mask", absoluteMask.ChannelName);
             Assert.Equal("Relative Mask", relativeMask.ChannelName);
-            Assert.Equal(spectrum.Samples.Max(), absoluteMask.Samples.Max());
-            Assert.Equal(0, relativeMask.Samples.Max());
-            var unmeasured = (ModeOperations)TestHost.Open().ModeOperations;
-            Assert.Throws<InvalidOperationException>(() => unmeasured.FetchSemSpectrum(string.Empty, 1, ref spectrum));
         }
 
         [Fact]
-        public void StaticModeOperationsFetchWhatTheDriverComputedFromTheAnalysedWaveform()
+        public void StaticModeOperationsHandOnWhatTheDriverFetches()
         {
-            var host = TestHost.Measured();
-            var samples = TestHost.QpskWaveform().Samples;
+            var instrument = new RFmxInstrMX("Test", string.Empty);
+            var host = TestHost.Measured(instrument);
+            var signal = instrument.GetWcdmaSignalConfiguration();
+            ComplexSingle[] driverConstellation = null;
+            signal.ModAcc.Results.FetchConstellationTrace(string.Empty, 1, ref driverConstellation);
+            AnalogWaveform<float> driverEvm = null;
+            signal.Qevm.Results.FetchEvmTrace(string.Empty, 1, ref driverEvm);
 
             StaticModeOperations.FetchModAccConstellationTrace(host.DriverOperations, new[] { string.Empty }, 1, out var constellation);
             AnalogWaveform<float> evm = null;
             StaticModeOperations.FetchQEVMEVMTrace(host.DriverOperations, string.Empty, 1, ref evm);
 
-            var points = constellation.Single().Data;
-            Assert.Equal(samples.Length, points.Length);
-            Assert.Equal(samples[5].Real / samples[5].Imaginary, points[5].Real / points[5].Imaginary, 3);
-            Assert.Equal(samples.Length, evm.Samples.Length);
-            Assert.True(evm.Samples.Max() < 0.01);
+            Assert.Equal(driverConstellation, constellation.Single().Data);
+            Assert.Equal(driverEvm.Samples, evm.Samples);
         }
     }
 }

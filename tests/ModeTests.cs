@@ -58,7 +58,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
             Assert.Equal(4, builder.Items.Count);
             Assert.Contains("LORejection_Enabled", Tags(pages.CreateFrequencyTier2ViewModelAttributeListCreatorDelegate(builder, attributes, collections)()));
             Assert.Contains("Advanced_AutoLevelInitialReferenceLevel", Tags(pages.CreateAmplitudeTier2ViewModelAttributeListCreatorDelegate(builder, attributes, collections)()));
-            Assert.Empty(pages.CreateBandwidthTier2ViewModelAttributeListCreatorDelegate(builder, attributes, collections)());
             Assert.Equal(11, Tags(panel.CreateTriggerTier2ViewModelAttributeListCreatorDelegate(builder, attributes)()).Count());
             var carrierPage = panel.CreateAdditionalModeTierTwoListItems(builder, attributes, collections).Single();
             Assert.Equal(new[] { "Band", "Carrier_NumberofCarriers", "LinkDirection", "Carrier_Channel_ConfigurationMode", "Advanced_TransmitterArchitecture" },

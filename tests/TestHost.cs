@@ -19,17 +19,17 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
             return ModeHost.LoadModeFactory(typeof(ModeFactory).Assembly.Location, "Wcdma");
         }
 
-        public static ModeHost Open(string signalName = "")
+        public static ModeHost Open(RFmxInstrMX instrument = null)
         {
             var host = new ModeHost(LoadModeFactory().Value);
-            host.Open(new RFmxInstrMX("Test", string.Empty), signalName);
+            host.Open(instrument ?? new RFmxInstrMX("Test", string.Empty), string.Empty);
             return host;
         }
 
         /// <summary>A host whose mode operations analysed a QPSK waveform and initiated.</summary>
-        public static ModeHost Measured(string signalName = "")
+        public static ModeHost Measured(RFmxInstrMX instrument = null)
         {
-            var host = Open(signalName);
+            var host = Open(instrument);
             host.ModeOperations.AnalyzeIQWaveform(QpskWaveform());
             host.ModeOperations.Initiate();
             return host;

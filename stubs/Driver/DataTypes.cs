@@ -14,22 +14,17 @@ namespace NationalInstruments
 
     public sealed class ComplexWaveform<T>
     {
-        public ComplexWaveform(T[] samples, double sampleInterval, double startTime = 0) =>
-            (Samples, SampleInterval, StartTime) = (samples, sampleInterval, startTime);
+        public ComplexWaveform(T[] samples, double sampleInterval) => (Samples, SampleInterval) = (samples, sampleInterval);
 
         public T[] Samples { get; }
         public double SampleInterval { get; } // seconds
-        public double StartTime { get; }
     }
 
     public sealed class AnalogWaveform<T>
     {
-        public AnalogWaveform(T[] samples, double timeIncrement, double startTime = 0) =>
-            (Samples, TimeIncrement, StartTime) = (samples, timeIncrement, startTime);
+        public AnalogWaveform(T[] samples) => Samples = samples;
 
         public T[] Samples { get; }
-        public double TimeIncrement { get; }
-        public double StartTime { get; }
     }
 
     public sealed class Spectrum<T>

@@ -5,7 +5,7 @@ using NationalInstruments.RFmx.WcdmaMX;
 
 namespace NationalInstruments.RFmx.InstrMX
 {
-    public enum RFmxInstrMXPersonalities { None = 0, Wcdma = 1 }
+    public enum RFmxInstrMXPersonalities { Wcdma = 1 }
 
     public enum RFmxInstrMXSignalConfigurationState { Cleared = 0, Committed = 1 }
 

@@ -9,7 +9,7 @@ using NationalInstruments.RFmx.InstrMX;
 namespace NationalInstruments.RFmx.WcdmaMX
 {
     [Flags]
-    public enum RFmxWcdmaMXMeasurementTypes { None = 0, Acp = 1 << 0, Chp = 1 << 1, ModAcc = 1 << 2, Obw = 1 << 3, Qevm = 1 << 4, Sem = 1 << 5 }
+    public enum RFmxWcdmaMXMeasurementTypes { ModAcc = 1 << 2 }
 
     // Attribute identifiers: the plug-in only casts its own identifiers to this type.
     public enum RFmxWcdmaMXPropertyId { }
@@ -63,9 +63,6 @@ namespace NationalInstruments.RFmx.WcdmaMX
             Sem = new RFmxWcdmaMXMeasurement<RFmxWcdmaMXSemResults>(new RFmxWcdmaMXSemResults(this));
         }
 
-        public RFmxWcdmaMXMeasurementTypes SelectedMeasurements { get; private set; }
-        public bool AllTracesEnabled { get; private set; }
-
         public RFmxWcdmaMXMeasurement<RFmxWcdmaMXAcpResults> Acp { get; }
         public RFmxWcdmaMXMeasurement<RFmxWcdmaMXSpectrumResults> Chp { get; }
         public RFmxWcdmaMXMeasurement<RFmxWcdmaMXModAccResults> ModAcc { get; }
@@ -84,7 +81,7 @@ namespace NationalInstruments.RFmx.WcdmaMX
         // Analysing replaces what was kept under the result name (reset is always treated as true).
         public int AnalyzeIQ1Waveform(string selectorString, string resultName, ComplexWaveform<ComplexSingle> waveform, bool reset, int reserved)
         {
-            var copy = new ComplexWaveform<ComplexSingle>((ComplexSingle[])waveform.Samples.Clone(), waveform.SampleInterval, waveform.StartTime);
+            var copy = new ComplexWaveform<ComplexSingle>((ComplexSingle[])waveform.Samples.Clone(), waveform.SampleInterval);
             Store(resultName, new WcdmaMXResultData { Iq = copy });
             return 0;
         }
@@ -130,22 +127,18 @@ namespace NationalInstruments.RFmx.WcdmaMX
             return 0;
         }
 
-        public int SelectMeasurements(string selectorString, RFmxWcdmaMXMeasurementTypes measurements, bool enableAllTraces)
-        {
-            SelectedMeasurements = measurements;
-            AllTracesEnabled = enableAllTraces;
-            return 0;
-        }
+        // Every measurement runs on Initiate, so which are selected changes nothing.
+        public int SelectMeasurements(string selectorString, RFmxWcdmaMXMeasurementTypes measurements, bool enableAllTraces) => 0;
 
         // No attribute values are kept, so every attribute already has its default value.
         public int ResetAttribute(string selectorString, RFmxWcdmaMXPropertyId attributeId) => 0;
 
-        // Reference level (dBm) = peak power of the kept data, rounded up, plus a 1 dB margin; kept as the signal's reference level.
+        // Reference level (dBm) = peak power of the kept data, rounded to 0.01 dB and then up, plus a 1 dB margin; kept as the signal's reference level.
         public int AutoLevel(string selectorString, double measurementInterval, ref double referenceLevel)
         {
             if (!_results.TryGetValue(GetSpecifierValue(selectorString, ResultPrefix) ?? ActiveResultName, out WcdmaMXResultData data))
                 return NoDataToMeasureError;
-            _referenceLevel = Math.Ceiling(WcdmaMXSignalProcessing.PeakPowerDbm(data, measurementInterval)) + AutoLevelMarginDb;
+            _referenceLevel = Math.Ceiling(Math.Round(WcdmaMXSignalProcessing.PeakPowerDbm(data, measurementInterval), 2)) + AutoLevelMarginDb;
             referenceLevel = _referenceLevel;
             return 0;
         }

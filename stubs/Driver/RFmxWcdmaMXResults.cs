@@ -212,7 +212,7 @@ namespace NationalInstruments.RFmx.WcdmaMX
         internal static AnalogWaveform<float> ErrorTrace(WcdmaMXResultData data, Func<double, double, double, double, double> error)
         {
             float[] trace = NormalisedSamples(data).Select(s => (float)error(s.Real, s.Imaginary, NearestQpsk(s.Real), NearestQpsk(s.Imaginary))).ToArray();
-            return new AnalogWaveform<float>(trace, data.Iq.SampleInterval, data.Iq.StartTime);
+            return new AnalogWaveform<float>(trace);
         }
 
         // Per Walsh-Hadamard code of spreading factor 16: the mean power of the error vector despread by that code

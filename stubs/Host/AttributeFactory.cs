@@ -20,17 +20,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
 
         private delegate int FetchOneDelegate<T>(IDriverOperations driverOperations, string selectorString, double timeout, ref T data);
 
-        private static AttributeInfo Info(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IEnumerable<KeyValuePair<string, int>> selector,
-            bool isRepeated, bool isSemiHidden, string displayName, string tag, string folder, IStateChecker stateChecker)
+        private static AttributeInfo Info(IEnumerable<KeyValuePair<string, int>> selector, string displayName, string tag, string folder, IStateChecker stateChecker)
         {
             return new AttributeInfo
             {
-                Access = access,
-                UpdateBehavior = updateBehavior,
-                Identifier = identifier,
                 SelectorStringDictionary = selector?.ToDictionary(pair => pair.Key, pair => pair.Value),
-                IsRepeated = isRepeated,
-                IsSemiHidden = isSemiHidden,
                 DisplayName = displayName,
                 Tag = tag,
                 Folder = folder,
@@ -51,8 +45,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
             bool readOnly, bool isPublic, string displayName, string tag, string folder, IStateChecker stateChecker, double defaultValue,
             IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, AttributeFormatter formatter, bool persistable)
         {
-            return new DoubleAttribute(Info(access, updateBehaviorAfterSet, resultIdentifier, repeatedResultsSpecifiers, readOnly, isPublic, displayName, tag, folder, stateChecker),
-                defaultValue, unitsChecker, rangeChecker, formatter);
+            return new DoubleAttribute(Info(repeatedResultsSpecifiers, displayName, tag, folder, stateChecker), defaultValue);
         }
 
         public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IDictionary<string, int> selector,
@@ -84,15 +77,14 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
             IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, int significantDigits, DoubleFormattingMode formattingMode, bool caseSensitiveStringValues)
         {
             return CreateDoubleAttribute(access, updateBehavior, identifier, selector, isRepeated, isSemiHidden, displayName, tag, folder, stateChecker, defaultValue,
-                unitsChecker, rangeChecker, new SignificantDigitsFormatter(significantDigits, formattingMode), caseSensitiveStringValues);
+                unitsChecker, rangeChecker, null, caseSensitiveStringValues);
         }
 
         public static EnumAttribute<T> CreateEnumAttribute<T>(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
             bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, Dictionary<T, string> values, T defaultValue,
             bool supportsExpert, bool readOnly = false, bool filterRange = false)
         {
-            return new EnumAttribute<T>(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker),
-                values, defaultValue);
+            return new EnumAttribute<T>(Info(attributeDependencies, displayName, attributeTag, folder, stateChecker), defaultValue);
         }
 
         public static EnumAttribute<T> CreateEnumAttribute<T>(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IDictionary<string, int> selector,
@@ -107,23 +99,20 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
             bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, long defaultValue,
             IUnitsChecker unitsChecker, DefaultIntegerRangeChecker rangeChecker, bool supportsExpert)
         {
-            return new IntegerAttribute(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker),
-                defaultValue, unitsChecker, rangeChecker);
+            return new IntegerAttribute(Info(attributeDependencies, displayName, attributeTag, folder, stateChecker), defaultValue);
         }
 
         public static IntegerCoercibleAttribute CreateIntegerCoercibleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
             bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, long defaultValue,
             IUnitsChecker unitsChecker, Range range, bool supportsExpert)
         {
-            return new IntegerCoercibleAttribute(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker),
-                defaultValue, unitsChecker, range);
+            return new IntegerCoercibleAttribute(Info(attributeDependencies, displayName, attributeTag, folder, stateChecker), defaultValue);
         }
 
         public static BooleanAttribute CreateBooleanAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
             bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, bool defaultValue, bool supportsExpert)
         {
-            return new BooleanAttribute(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker),
-                defaultValue);
+            return new BooleanAttribute(Info(attributeDependencies, displayName, attributeTag, folder, stateChecker), defaultValue);
         }
 
         public static BooleanAttribute CreateBooleanEnumAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
@@ -137,48 +126,42 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
             int identifier, Dictionary<string, int> attributeDependencies, bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder,
             IStateChecker stateChecker, bool supportsExpert)
         {
-            return new MeasurementEnabledAttribute(Info(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder,
-                stateChecker), measurementEnabledIdentifier);
+            return new MeasurementEnabledAttribute(Info(attributeDependencies, displayName, attributeTag, folder, stateChecker));
         }
 
         public static TraceAttribute<Spectrum<float>> CreateFloatSpectrumAttribute(AttributeAccess access, UpdateBehavior updateBehaviorAfterSet, int resultIdentifier,
             Dictionary<string, int> repeatedResultsSpecifiers, bool readOnly, string displayName, string tag, string folder, IStateChecker stateChecker,
             FetchFloatSpectrumDelegate fetchFloatSpectrum, IUnitsChecker unitsChecker)
         {
-            return new TraceAttribute<Spectrum<float>>(Info(access, updateBehaviorAfterSet, resultIdentifier, repeatedResultsSpecifiers, false, readOnly, displayName, tag, folder,
-                stateChecker), null, FetchFirst<Spectrum<float>>(fetchFloatSpectrum.Invoke), unitsChecker);
+            return new TraceAttribute<Spectrum<float>>(Info(repeatedResultsSpecifiers, displayName, tag, folder, stateChecker), null, FetchFirst<Spectrum<float>>(fetchFloatSpectrum.Invoke));
         }
 
         public static TraceAttribute<Spectrum<float>[]> CreateFloatSpectrumArrayAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int arraySize,
             Dictionary<string, int> selectorString, bool hidden, string description, string tag, string folderName, IStateChecker stateChecker,
             SelectorStringsBuilder selectorStringBuilder, FetchFloatSpectrumArrayDelegate fetchSpectrumArrayDelegate, IUnitsChecker unitsChecker)
         {
-            return new TraceAttribute<Spectrum<float>[]>(Info(access, updateBehavior, 0, selectorString, false, hidden, description, tag, folderName, stateChecker),
-                selectorStringBuilder, fetchSpectrumArrayDelegate.Invoke, unitsChecker);
+            return new TraceAttribute<Spectrum<float>[]>(Info(selectorString, description, tag, folderName, stateChecker), selectorStringBuilder, fetchSpectrumArrayDelegate.Invoke);
         }
 
         public static TraceAttribute<IEnumerable<GenericWaveform<ComplexSingle>>> CreateComplexSingleArrayAttribute(AttributeAccess access, UpdateBehavior updateBehavior,
             int identifier, Dictionary<string, int> selector, bool isSemiHidden, string label, string tag, string folder, IStateChecker stateChecker,
             SingleElementSelectorStringsBuilder selectorStringsBuilder, FetchComplexTraceArrayDelegate fetch, IUnitsChecker unitsChecker, IEnumerable<string> plotLegendLabels)
         {
-            return new TraceAttribute<IEnumerable<GenericWaveform<ComplexSingle>>>(Info(access, updateBehavior, identifier, selector, true, isSemiHidden, label, tag, folder,
-                stateChecker), selectorStringsBuilder, fetch.Invoke, unitsChecker);
+            return new TraceAttribute<IEnumerable<GenericWaveform<ComplexSingle>>>(Info(selector, label, tag, folder, stateChecker), selectorStringsBuilder, fetch.Invoke);
         }
 
         public static TraceAttribute<AnalogWaveform<float>> CreateFloatWaveformAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier,
             Dictionary<string, int> selector, bool isSemiHidden, string label, string tag, string folder, IStateChecker stateChecker, FetchAnalogWaveformDelegate fetch,
             IUnitsChecker unitsChecker, Units xUnits, double xIncrement)
         {
-            return new TraceAttribute<AnalogWaveform<float>>(Info(access, updateBehavior, identifier, selector, true, isSemiHidden, label, tag, folder, stateChecker), null,
-                FetchFirst<AnalogWaveform<float>>(fetch.Invoke), unitsChecker);
+            return new TraceAttribute<AnalogWaveform<float>>(Info(selector, label, tag, folder, stateChecker), null, FetchFirst<AnalogWaveform<float>>(fetch.Invoke));
         }
 
         public static TraceAttribute<PointWaveform> CreatePointWaveformAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier,
             Dictionary<string, int> selector, bool isSemiHidden, string label, string tag, string folder, IStateChecker stateChecker, FetchPointTraceDelegate fetch,
             Units xUnits, IUnitsChecker unitsChecker)
         {
-            return new TraceAttribute<PointWaveform>(Info(access, updateBehavior, identifier, selector, true, isSemiHidden, label, tag, folder, stateChecker), null,
-                FetchFirst<PointWaveform>(fetch.Invoke), unitsChecker);
+            return new TraceAttribute<PointWaveform>(Info(selector, label, tag, folder, stateChecker), null, FetchFirst<PointWaveform>(fetch.Invoke));
         }
     }
 }

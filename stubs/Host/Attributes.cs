@@ -9,7 +9,6 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
 {
     public interface IDriverAttribute
     {
-        int Identifier { get; }
         string DisplayName { get; }
         string Tag { get; }
         string Folder { get; }
@@ -21,7 +20,6 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
     public interface IEnumAttribute<T> : IDriverAttribute
     {
         T CurrentValue { get; set; }
-        IDictionary<T, string> Values { get; }
     }
 
     public interface IBooleanAttribute : IDriverAttribute
@@ -31,26 +29,16 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
 
     public class IntegerAttribute : DriverAttribute<long>
     {
-        public IntegerAttribute(AttributeInfo info, long defaultValue, IUnitsChecker unitsChecker, object rangeChecker)
-            : base(info, defaultValue)
+        public IntegerAttribute(AttributeInfo info, long defaultValue) : base(info, defaultValue)
         {
-            UnitsChecker = unitsChecker;
-            RangeChecker = rangeChecker;
         }
-
-        public IUnitsChecker UnitsChecker { get; }
-        public object RangeChecker { get; }
     }
 
     public class EnumAttribute<T> : DriverAttribute<T>, IEnumAttribute<T>
     {
-        public EnumAttribute(AttributeInfo info, IDictionary<T, string> values, T defaultValue)
-            : base(info, defaultValue)
+        public EnumAttribute(AttributeInfo info, T defaultValue) : base(info, defaultValue)
         {
-            Values = values;
         }
-
-        public IDictionary<T, string> Values { get; }
     }
 
     public class BooleanAttribute : DriverAttribute<bool>, IBooleanAttribute
@@ -73,12 +61,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
     /// <summary>What every attribute is created with.</summary>
     public sealed class AttributeInfo
     {
-        public AttributeAccess Access;
-        public UpdateBehavior UpdateBehavior;
-        public int Identifier;
         public IDictionary<string, int> SelectorStringDictionary;
-        public bool IsRepeated;
-        public bool IsSemiHidden;
         public string DisplayName;
         public string Tag;
         public string Folder;
@@ -93,8 +76,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
             SelectorStringDictionary = new Dictionary<string, int>(info.SelectorStringDictionary ?? new Dictionary<string, int>());
         }
 
-        public AttributeInfo Info { get; }
-        public int Identifier => Info.Identifier;
+        private AttributeInfo Info { get; }
         public string DisplayName => Info.DisplayName;
         public string Tag => Info.Tag;
         public string Folder => Info.Folder;
@@ -119,28 +101,18 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
     {
         public DriverAttribute(AttributeInfo info, T defaultValue) : base(info)
         {
-            DefaultValue = defaultValue;
             CurrentValue = defaultValue;
         }
 
-        public T DefaultValue { get; }
         public T CurrentValue { get; set; }
         public override object Value => CurrentValue;
     }
 
     public class DoubleAttribute : DriverAttribute<double>
     {
-        public DoubleAttribute(AttributeInfo info, double defaultValue, IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, AttributeFormatter formatter)
-            : base(info, defaultValue)
+        public DoubleAttribute(AttributeInfo info, double defaultValue) : base(info, defaultValue)
         {
-            UnitsChecker = unitsChecker;
-            RangeChecker = rangeChecker;
-            Formatter = formatter;
         }
-
-        public IUnitsChecker UnitsChecker { get; }
-        public DefaultDoubleRangeChecker RangeChecker { get; }
-        public AttributeFormatter Formatter { get; }
     }
 
     public class StringAttribute : DriverAttribute<string>
@@ -152,20 +124,16 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
 
     public class IntegerCoercibleAttribute : IntegerAttribute
     {
-        public IntegerCoercibleAttribute(AttributeInfo info, long defaultValue, IUnitsChecker unitsChecker, Range range)
-            : base(info, defaultValue, unitsChecker, range)
+        public IntegerCoercibleAttribute(AttributeInfo info, long defaultValue) : base(info, defaultValue)
         {
         }
     }
 
     public sealed class MeasurementEnabledAttribute : BooleanAttribute
     {
-        public MeasurementEnabledAttribute(AttributeInfo info, int measurementEnabledIdentifier) : base(info, false)
+        public MeasurementEnabledAttribute(AttributeInfo info) : base(info, false)
         {
-            MeasurementEnabledIdentifier = measurementEnabledIdentifier;
         }
-
-        public int MeasurementEnabledIdentifier { get; }
     }
 
     /// <summary>An attribute whose value is trace data fetched through the plug-in's fetch delegate.</summary>
@@ -176,15 +144,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         private readonly SelectorStringsBuilder _selectorStringsBuilder;
         private readonly FetchDelegate _fetch;
 
-        public TraceAttribute(AttributeInfo info, SelectorStringsBuilder selectorStringsBuilder, FetchDelegate fetch, IUnitsChecker unitsChecker)
-            : base(info, null)
+        public TraceAttribute(AttributeInfo info, SelectorStringsBuilder selectorStringsBuilder, FetchDelegate fetch) : base(info, null)
         {
             _selectorStringsBuilder = selectorStringsBuilder;
             _fetch = fetch;
-            UnitsChecker = unitsChecker;
         }
-
-        public IUnitsChecker UnitsChecker { get; }
 
         public override void Query(IDriverOperations driverOperations, IInstrumentNotificationCollection notificationCollection)
         {
@@ -196,35 +160,27 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         private const double FetchTimeout = 10.0;
     }
 
+    // The units and range checkers and the formatters only stand for the host's checking and display of values.
     public interface IUnitsChecker
     {
-        Units Units { get; }
     }
 
     public sealed class DefaultMetricUnitsChecker : IUnitsChecker
     {
         public DefaultMetricUnitsChecker(Units units)
         {
-            Units = units;
         }
-
-        public Units Units { get; }
     }
 
     public sealed class DefaultDoubleRangeChecker
     {
-        public DefaultDoubleRangeChecker() : this(double.NegativeInfinity, double.PositiveInfinity)
+        public DefaultDoubleRangeChecker()
         {
         }
 
         public DefaultDoubleRangeChecker(double min, double max)
         {
-            Min = min;
-            Max = max;
         }
-
-        public double Min { get; }
-        public double Max { get; }
     }
 
     public sealed class DefaultIntegerRangeChecker : Range
@@ -238,12 +194,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
     {
         public Range(long min, long max)
         {
-            Min = min;
-            Max = max;
         }
-
-        public long Min { get; }
-        public long Max { get; }
     }
 
     /// <summary>The base of the formatters that an attribute shows its value with.</summary>
@@ -261,17 +212,5 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
 
     public sealed class FrequencyFormatter : AttributeFormatter
     {
-    }
-
-    public sealed class SignificantDigitsFormatter : AttributeFormatter
-    {
-        public SignificantDigitsFormatter(int significantDigits, DoubleFormattingMode mode)
-        {
-            SignificantDigits = significantDigits;
-            Mode = mode;
-        }
-
-        public int SignificantDigits { get; }
-        public DoubleFormattingMode Mode { get; }
     }
 }

@@ -37,8 +37,6 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
         public IEnumerable<IDriverAttribute> GetAllAttributesInAddQueue() => _addQueue.ToList();
 
         public void Enqueue(IEnumerable<IDriverAttribute> attributes) => _addQueue.AddRange(attributes);
-
-        public void Clear() => _addQueue.Clear();
     }
 
     public static class RepeatedAttributeGroupFactory
@@ -205,11 +203,9 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
     {
         public GenericWaveform(string name, T[] data)
         {
-            Name = name;
             Data = data;
         }
 
-        public string Name { get; }
         public T[] Data { get; }
     }
 
@@ -233,7 +229,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Generated
 {
     using NationalInstruments.InstrumentFramework.RFSigAn;
 
-    /// <summary>The ACP absolute-power selector strings: one per carrier, then one per offset.</summary>
+    /// <summary>The ACP absolute-power selector strings: one per carrier, then two per offset (its lower and its upper side).</summary>
     public sealed class AcpTraceSelectorStringsBuilder : SelectorStringsBuilder
     {
         private readonly string _numberOfCarriersTag;
@@ -253,7 +249,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Generated
 
         public override string[] Build(IDriverOperations driverOperations)
         {
-            return Specifiers(driverOperations, _numberOfCarriersTag, _traceSpecifier).Concat(Specifiers(driverOperations, _numberOfOffsetsTag, _offsetSpecifier)).ToArray();
+            var offsetSides = Specifiers(driverOperations, _numberOfOffsetsTag, _offsetSpecifier).SelectMany(offset => new[] { offset, offset });
+            return Specifiers(driverOperations, _numberOfCarriersTag, _traceSpecifier).Concat(offsetSides).ToArray();
         }
 
         private IEnumerable<string> Specifiers(IDriverOperations driverOperations, string countTag, string specifier)

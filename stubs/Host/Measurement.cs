@@ -123,7 +123,6 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
     public interface ITrace
     {
         string Label { get; }
-        string XmlTag { get; }
 
         /// <summary>The attributes that hold the trace's data, one per carrier where the trace is repeated.</summary>
         IEnumerable<IDriverAttribute> DataAttributes { get; }
@@ -135,63 +134,61 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
             IEnumerable<IDriverAttribute> attributesForTraceAvailability, IDriverAttribute powerUnits, bool isDedicatedTrace, IMarkerCollection markerCollection,
             int sourceTraceIndex, string label, string xmlTag)
         {
-            return new Trace(label, xmlTag, () => new[] { spectrum, absolutePowers });
+            return new Trace(label, () => new[] { spectrum, absolutePowers });
         }
 
         public static ITrace CreateSemTrace(IDriverAttribute spectrum, IDriverAttribute absoluteMask, IDriverAttribute relativeMask, IDriverAttribute centerFrequency,
             IDriverAttribute referenceLevel, IEnumerable<IDriverAttribute> attributesForTraceAvailability, IDriverAttribute powerUnits, bool isDedicatedTrace,
             IMarkerCollection markerCollection, int sourceTraceIndex, string label, string xmlTag)
         {
-            return new Trace(label, xmlTag, () => new[] { spectrum, absoluteMask, relativeMask });
+            return new Trace(label, () => new[] { spectrum, absoluteMask, relativeMask });
         }
 
         public static ITrace CreateChPTrace(IDriverAttribute spectrumAttribute, IDriverAttribute centerFrequencyAttribute, IDriverAttribute referenceLeveLAttribute,
             IEnumerable<IDriverAttribute> attributesForTraceAvailability, bool isDedicatedTrace, IMarkerCollection markerCollection, int sourceTraceIndex, string label,
             string xmlTag)
         {
-            return new Trace(label, xmlTag, () => new[] { spectrumAttribute });
+            return new Trace(label, () => new[] { spectrumAttribute });
         }
 
         public static ITrace CreateConstellationTrace(IDriverAttribute source, IEnumerable<IDriverAttribute> attributesForTraceAvailability, string label, string xmlTag)
         {
-            return new Trace(label, xmlTag, () => new[] { source });
+            return new Trace(label, () => new[] { source });
         }
 
         public static ITrace CreateConstellationTrace(IRepeatedAttributesCollection source, IEnumerable<IDriverAttribute> attributesForTraceAvailability, string label, string xmlTag)
         {
-            return new Trace(label, xmlTag, () => source.Groups.SelectMany(group => group.Attributes));
+            return new Trace(label, () => source.Groups.SelectMany(group => group.Attributes));
         }
 
         public static ITrace CreateModAccTrace(IDriverAttribute source, IEnumerable<IDriverAttribute> attributesForTraceAvailability, string xAxisLabel, string label, string xmlTag)
         {
-            return new Trace(label, xmlTag, () => new[] { source });
+            return new Trace(label, () => new[] { source });
         }
 
         public static ITrace CreateModAccTrace(IRepeatedAttributesCollection source, IEnumerable<IDriverAttribute> attributesForTraceAvailability, string xAxisLabel, string label,
             string xmlTag)
         {
-            return new Trace(label, xmlTag, () => source.Groups.SelectMany(group => group.Attributes));
+            return new Trace(label, () => source.Groups.SelectMany(group => group.Attributes));
         }
 
         public static ITrace CreateCDETrace(IRepeatedAttributesCollection source, IEnumerable<IDriverAttribute> attributesForTraceAvailability, string xAxisLabel, string label,
             string xmlTag)
         {
-            return new Trace(label, xmlTag, () => source.Groups.SelectMany(group => group.Attributes));
+            return new Trace(label, () => source.Groups.SelectMany(group => group.Attributes));
         }
 
         private sealed class Trace : ITrace
         {
             private readonly System.Func<IEnumerable<IDriverAttribute>> _dataAttributes;
 
-            public Trace(string label, string xmlTag, System.Func<IEnumerable<IDriverAttribute>> dataAttributes)
+            public Trace(string label, System.Func<IEnumerable<IDriverAttribute>> dataAttributes)
             {
                 Label = label;
-                XmlTag = xmlTag;
                 _dataAttributes = dataAttributes;
             }
 
             public string Label { get; }
-            public string XmlTag { get; }
             public IEnumerable<IDriverAttribute> DataAttributes => _dataAttributes();
         }
     }

@@ -37,12 +37,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Mode
         string ModeName { get; }
         RFmxInstrMXPersonalities Personality { get; }
         string DisplayName { get; }
-        string ShortName { get; }
-        string PackageName { get; }
-        string RuntimeRegistryLocation { get; }
-        string FrameworkName { get; }
         double Weight { get; }
-        bool IsHidden { get; }
     }
 
     [MetadataAttribute, AttributeUsage(AttributeTargets.Class)]
@@ -55,23 +50,13 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Mode
             ModeName = modeName;
             Personality = personality;
             DisplayName = displayName;
-            ShortName = shortName;
-            PackageName = packageName;
-            RuntimeRegistryLocation = runtimeRegistryLocation;
-            FrameworkName = frameworkName;
             Weight = weight;
-            IsHidden = isHidden;
         }
 
         public string ModeName { get; }
         public RFmxInstrMXPersonalities Personality { get; }
         public string DisplayName { get; }
-        public string ShortName { get; }
-        public string PackageName { get; }
-        public string RuntimeRegistryLocation { get; }
-        public string FrameworkName { get; }
         public double Weight { get; }
-        public bool IsHidden { get; }
     }
 
     public interface IMeasurementFactory
@@ -84,7 +69,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Mode
     /// <summary>The metadata that a measurement factory is exported with.</summary>
     public interface IMeasurementFactoryInformation
     {
-        string MeasurementName { get; }
         string ModeName { get; }
     }
 
@@ -93,11 +77,9 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Mode
     {
         public ExportMeasurementFactoryAttribute(string measurementName, string modeName) : base(typeof(IMeasurementFactory))
         {
-            MeasurementName = measurementName;
             ModeName = modeName;
         }
 
-        public string MeasurementName { get; }
         public string ModeName { get; }
     }
 
@@ -216,23 +198,20 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Mode
             var limitedConfigurationChange = modeFactory.LimitedConfigurationChangeAttributeInfo;
             return new List<IDriverAttribute>
             {
-                new BooleanAttribute(Info(0, string.Empty, InstrAttributeTag.LORejection_Enabled.ToString(), "LO Rejection Enabled"), false),
-                new BooleanAttribute(Info(0, string.Empty, ForceTriggerAttribute.ForceTriggerAttributeTag, "Force Trigger"), false),
+                new BooleanAttribute(Info(string.Empty, InstrAttributeTag.LORejection_Enabled.ToString(), "LO Rejection Enabled"), false),
+                new BooleanAttribute(Info(string.Empty, ForceTriggerAttribute.ForceTriggerAttributeTag, "Force Trigger"), false),
                 new StringAttribute(Info(modeFactory.SelectedPortAttributeInfo, "Selected Port"), string.Empty),
                 new StringAttribute(Info(modeFactory.DeembeddingFilePathAttributeInfo, "De-embedding File"), string.Empty),
-                new EnumAttribute<long>(Info(limitedConfigurationChange, "Limited Configuration Change"), limitedConfigurationChange.Values,
-                    limitedConfigurationChange.Values.Keys.First()),
+                new EnumAttribute<long>(Info(limitedConfigurationChange, "Limited Configuration Change"), limitedConfigurationChange.Values.Keys.First()),
             };
         }
 
-        private static AttributeInfo Info(RFmxAttributeInfo info, string displayName) => Info(info.Identifier, info.SignalSpecifier, info.Tag, displayName);
+        private static AttributeInfo Info(RFmxAttributeInfo info, string displayName) => Info(info.SignalSpecifier, info.Tag, displayName);
 
-        private static AttributeInfo Info(int identifier, string signalSpecifier, string tag, string displayName)
+        private static AttributeInfo Info(string signalSpecifier, string tag, string displayName)
         {
             return new AttributeInfo
             {
-                Access = AttributeAccess.ReadWrite,
-                Identifier = identifier,
                 SelectorStringDictionary = string.IsNullOrEmpty(signalSpecifier) ? new Dictionary<string, int>() : new Dictionary<string, int> { { signalSpecifier, 0 } },
                 DisplayName = displayName,
                 Tag = tag,
@@ -250,7 +229,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
     {
         public RFmxAttributeInfo(int identifier, string signalSpecifier, string tag)
         {
-            Identifier = identifier;
             SignalSpecifier = signalSpecifier;
             Tag = tag;
         }
@@ -259,7 +237,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         {
         }
 
-        public int Identifier { get; }
         public string SignalSpecifier { get; }
         public string Tag { get; }
     }

@@ -26,10 +26,7 @@ namespace NationalInstruments.Core
     {
         public VerifiableAttributes(IDriverAttribute[] attributes)
         {
-            Attributes = attributes;
         }
-
-        public IDriverAttribute[] Attributes { get; }
     }
 
     /// <summary>Turns off and on the host's check of attribute values after it writes them; the stand-in writes nothing to the driver.</summary>
