@@ -35,6 +35,19 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Tests
         }
 
         [Fact]
+        public void InMonitorModeAnAnalysedSpectrumIsMeasuredUnderTheGivenResult()
+        {
+            var modeOperations = (ModeOperations)TestHost.LoadModeFactory().Value.CreateModeOperations();
+            modeOperations.InitializeForMonitorMode("S", new Result("R", ResultType.Named), new RFmxInstrMX("Test", string.Empty));
+            Assert.Equal(("S", "R"), (modeOperations.ActiveSignalName, modeOperations.CurrentResultName));
+
+            modeOperations.AnalyzeSpectrumWaveform(new Spectrum<float>(new float[] { -60, -10, -60 }, 1e9, 1e6));
+            Assert.False(modeOperations.IsMeasurementDone());
+            Assert.Equal(0, modeOperations.Initiate());
+            Assert.True(modeOperations.IsMeasurementDone());
+        }
+
+        [Fact]
         public void SelectorStringsHoldTheSignalResultCarrierOffsetAndChannelSpecifiers()
         {
             var modeOperations = Open(new RFmxInstrMX("Test", string.Empty), "S");
