@@ -49,7 +49,8 @@ internal static class Program
             Console.WriteLine($"   {measurement.Name}: {measurement.Attributes.Count} attributes, {measurement.Results.Count} results, " +
                 $"{measurement.ResultCollections.Count} result collections, {measurement.Traces.Count} traces");
         var carriers = host.ModeCollectionsByIndexTag["Carrier_CarrierIndex"];
-        ((IntegerAttribute)carriers.CountAttribute).CurrentValue = 2;
+        var numberOfCarriers = (IntegerAttribute)carriers.CountAttribute;
+        numberOfCarriers.CurrentValue = 2;
         host.CheckState();
         Console.WriteLine($"   number of carriers set to 2: the carrier collection has {carriers.Groups.Count} groups, " +
             $"carrier 1 frequency selector {Selector(carriers.Groups[1].Attributes.First())}");
@@ -84,7 +85,7 @@ internal static class Program
         }
 
         Console.WriteLine("4. Measuring a QPSK waveform on the driver stand-in");
-        ((IntegerAttribute)carriers.CountAttribute).CurrentValue = 1;
+        numberOfCarriers.CurrentValue = 1;
         host.CheckState();
         Check(modeOperations.EnableDefaultMeasurement(), "enable the default measurement");
         modeOperations.AnalyzeIQWaveform(CreateQpskWaveform());
@@ -104,7 +105,7 @@ internal static class Program
             }
         }
         // The stand-in driver has no attribute reads: the host takes ModAcc's number of carriers as the configured one.
-        ((IntegerAttribute)host.GetMeasurement("Modulation Accuracy").ResultCollections[0].CountAttribute).CurrentValue = ((IntegerAttribute)carriers.CountAttribute).CurrentValue;
+        ((IntegerAttribute)host.GetMeasurement("Modulation Accuracy").ResultCollections[0].CountAttribute).CurrentValue = numberOfCarriers.CurrentValue;
         host.UpdateAfterMeasurement();
         Console.WriteLine("   ModAcc results per carrier after the update: " + string.Join(", ", host.GetMeasurement("Modulation Accuracy").ResultCollections[0].Groups
             .Select(group => $"{group.Attributes.Count()} results and {group.Collections.Single().Groups.Count} detected channels")));

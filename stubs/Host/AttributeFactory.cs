@@ -20,7 +20,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
 
         private delegate int FetchOneDelegate<T>(IDriverOperations driverOperations, string selectorString, double timeout, ref T data);
 
-        private static AttributeInfo Info(IEnumerable<KeyValuePair<string, int>> selector, string displayName, string tag, string folder, IStateChecker stateChecker)
+        internal static AttributeInfo Info(IEnumerable<KeyValuePair<string, int>> selector, string displayName, string tag, string folder, IStateChecker stateChecker)
         {
             return new AttributeInfo
             {

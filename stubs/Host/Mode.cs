@@ -210,14 +210,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Mode
 
         private static AttributeInfo Info(string signalSpecifier, string tag, string displayName)
         {
-            return new AttributeInfo
-            {
-                SelectorStringDictionary = string.IsNullOrEmpty(signalSpecifier) ? new Dictionary<string, int>() : new Dictionary<string, int> { { signalSpecifier, 0 } },
-                DisplayName = displayName,
-                Tag = tag,
-                Folder = "Instrument",
-                StateChecker = new DefaultStateChecker(),
-            };
+            var selector = string.IsNullOrEmpty(signalSpecifier) ? new Dictionary<string, int>() : new Dictionary<string, int> { { signalSpecifier, 0 } };
+            return AttributeFactory.Info(selector, displayName, tag, "Instrument", new DefaultStateChecker());
         }
     }
 }
