@@ -66,7 +66,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         DecibelsWithCarrierPower,
         Dbm,
         DBm,
-        DbmPerHz,
         Power,
         MeasurementPowerUnits,
         LogUnits,

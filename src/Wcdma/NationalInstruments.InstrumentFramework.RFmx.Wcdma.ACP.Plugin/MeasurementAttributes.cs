@@ -15,7 +15,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                 AttributeAccess.ReadWrite,
                  UpdateBehavior.DoesNotInvalidateAllMeasurements | UpdateBehavior.DoesNotInvalidateModeSpecificSettings,
                  Measurement.MeasurementEnabledAttributeIdentifier,
-                 5247009,
+                 5246976,
                  new Dictionary<string, int>()
                  {
                      { SignalConfiguration.SignalName, 0 }

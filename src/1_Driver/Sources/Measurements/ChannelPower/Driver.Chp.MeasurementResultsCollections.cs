@@ -121,7 +121,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Chp.Internal
                                                                             CarrierMeasurementFolder,
                                                                             new MeasurementResultStateChecker(_measurementEnabledTag),
                                                                             Double.NaN,
-                                                                            new DefaultMetricUnitsChecker(Units.DbmPerHz),
+                                                                            new DefaultMetricUnitsChecker(Units.Decibels),
                                                                             new DefaultDoubleRangeChecker(Double.NegativeInfinity, Double.PositiveInfinity),
                                                                             new LogUnitsFormatter(),
                                                                             true));

@@ -17,7 +17,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Qevm.Internal
                     AttributeAccess.ReadWrite,
                     UpdateBehavior.NonMemoryless,
                     (int)Measurement.MeasurementEnabledAttributeIdentifier,
-                    5316620,
+                    5316608,
                     new Dictionary<string, int>
                     {
                         { "WCDMASignal", 0 },
