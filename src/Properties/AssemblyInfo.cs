@@ -1,6 +1,6 @@
 using System.Reflection;
 using NationalInstruments.Internal;
 
-[assembly: AssemblyVersion(LansaRel.Version)]
-[assembly: AssemblyFileVersion(LansaRel.FileVersion)]
-[assembly: AssemblyInformationalVersion(LansaRel.ProductVersion)]
+[assembly: AssemblyVersion(VersionInfo.Version)]
+[assembly: AssemblyFileVersion(VersionInfo.FileVersion)]
+[assembly: AssemblyInformationalVersion(VersionInfo.ProductVersion)]

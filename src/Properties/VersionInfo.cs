@@ -1,6 +1,6 @@
 namespace NationalInstruments.Internal
 {
-    internal class LansaRel
+    internal class VersionInfo
     {
         public const string Version = "24.0.0.0";
         public const string ReadableFileVersion = "24.0.0f353";
