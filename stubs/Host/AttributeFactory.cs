@@ -1,5 +1,4 @@
 // Stand-in for InstrumentStudio's attribute factory (the host is not available here).
-// The overloads exist because the plug-in's files name the same arguments in different ways.
 using System.Collections.Generic;
 using System.Linq;
 using NationalInstruments.InstrumentFramework.RFSigAn;
@@ -41,43 +40,19 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
             };
         }
 
-        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehaviorAfterSet, int resultIdentifier, Dictionary<string, int> repeatedResultsSpecifiers,
-            bool readOnly, bool isPublic, string displayName, string tag, string folder, IStateChecker stateChecker, double defaultValue,
-            IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, AttributeFormatter formatter, bool persistable)
-        {
-            return new DoubleAttribute(Info(repeatedResultsSpecifiers, displayName, tag, folder, stateChecker), defaultValue);
-        }
-
-        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IDictionary<string, int> selector,
-            bool isRepeated, bool isSemiHidden, string displayName, string tag, string folder, IStateChecker stateChecker, double defaultValue,
-            IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, AttributeFormatter formatter, bool caseSensitiveStringValues)
-        {
-            return CreateDoubleAttribute(access, updateBehavior, identifier, new Dictionary<string, int>(selector), isRepeated, isSemiHidden, displayName, tag, folder, stateChecker,
-                defaultValue, unitsChecker, rangeChecker, formatter, caseSensitiveStringValues);
-        }
-
-        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IReadOnlyDictionary<string, int> attributeDependencies,
+        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
             bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, double defaultValue,
             IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, AttributeFormatter formatter, bool supportsExpert)
         {
-            return CreateDoubleAttribute(access, updateBehavior, identifier, attributeDependencies.ToDictionary(pair => pair.Key, pair => pair.Value), isRepeated, isSemiHidden,
-                displayName, attributeTag, folder, stateChecker, defaultValue, unitsChecker, rangeChecker, formatter, supportsExpert);
+            return new DoubleAttribute(Info(attributeDependencies, displayName, attributeTag, folder, stateChecker), defaultValue);
         }
 
-        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IEnumerable<KeyValuePair<string, int>> selector,
-            bool persistInPreset, bool persistInStringConfiguration, string displayName, string idString, string group, IStateChecker stateChecker, double fallBackValue,
-            IUnitsChecker checksUnitsWhenWriting, DefaultDoubleRangeChecker checksInputRangeWhenWriting, AttributeFormatter doubleFormatter, bool inDataPostDeserialization)
+        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
+            bool isRepeated, bool isSemiHidden, string displayName, string attributeTag, string folder, IStateChecker stateChecker, double defaultValue,
+            IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, int significantDigits, DoubleFormattingMode formattingMode, bool supportsExpert)
         {
-            return CreateDoubleAttribute(access, updateBehavior, identifier, selector.ToDictionary(pair => pair.Key, pair => pair.Value), persistInPreset, persistInStringConfiguration,
-                displayName, idString, group, stateChecker, fallBackValue, checksUnitsWhenWriting, checksInputRangeWhenWriting, doubleFormatter, inDataPostDeserialization);
-        }
-
-        public static DoubleAttribute CreateDoubleAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> selector,
-            bool isRepeated, bool isSemiHidden, string displayName, string tag, string folder, IStateChecker stateChecker, double defaultValue,
-            IUnitsChecker unitsChecker, DefaultDoubleRangeChecker rangeChecker, int significantDigits, DoubleFormattingMode formattingMode, bool caseSensitiveStringValues)
-        {
-            return CreateDoubleAttribute(access, updateBehavior, identifier, selector, isRepeated, isSemiHidden, displayName, tag, folder, stateChecker, defaultValue,
-                unitsChecker, rangeChecker, null, caseSensitiveStringValues);
+            return CreateDoubleAttribute(access, updateBehavior, identifier, attributeDependencies, isRepeated, isSemiHidden, displayName, attributeTag, folder, stateChecker,
+                defaultValue, unitsChecker, rangeChecker, null, supportsExpert);
         }
 
         public static EnumAttribute<T> CreateEnumAttribute<T>(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,
@@ -85,14 +60,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
             bool supportsExpert, bool readOnly = false, bool filterRange = false)
         {
             return new EnumAttribute<T>(Info(attributeDependencies, displayName, attributeTag, folder, stateChecker), defaultValue);
-        }
-
-        public static EnumAttribute<T> CreateEnumAttribute<T>(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, IDictionary<string, int> selector,
-            bool persistInPreset, bool persistInStringConfiguration, string displayName, string idString, string group, IStateChecker stateChecker,
-            Dictionary<T, string> enumValueToStringMap, T fallbackValue, bool supportsExpert, bool inDataPostDeserialization)
-        {
-            return CreateEnumAttribute(access, updateBehavior, identifier, new Dictionary<string, int>(selector), persistInPreset, persistInStringConfiguration, displayName, idString,
-                group, stateChecker, enumValueToStringMap, fallbackValue, supportsExpert);
         }
 
         public static IntegerAttribute CreateIntegerAttribute(AttributeAccess access, UpdateBehavior updateBehavior, int identifier, Dictionary<string, int> attributeDependencies,

@@ -238,13 +238,13 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Generated
         private readonly string _traceSpecifier;
         private readonly string _offsetSpecifier;
 
-        public AcpTraceSelectorStringsBuilder(string numberOfCarriersTag, string numberOfOffsetsTag, Dictionary<string, int> selectorString, string TraceSpecifier, string OffsetSpecifier)
+        public AcpTraceSelectorStringsBuilder(string numberOfCarriersTag, string numberOfOffsetsTag, Dictionary<string, int> selectorString, string traceSpecifier, string offsetSpecifier)
         {
             _numberOfCarriersTag = numberOfCarriersTag;
             _numberOfOffsetsTag = numberOfOffsetsTag;
             _selectorString = selectorString;
-            _traceSpecifier = TraceSpecifier;
-            _offsetSpecifier = OffsetSpecifier;
+            _traceSpecifier = traceSpecifier;
+            _offsetSpecifier = offsetSpecifier;
         }
 
         public override string[] Build(IDriverOperations driverOperations)

@@ -144,7 +144,7 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
             return new Trace(label, () => new[] { spectrum, absoluteMask, relativeMask });
         }
 
-        public static ITrace CreateChPTrace(IDriverAttribute spectrumAttribute, IDriverAttribute centerFrequencyAttribute, IDriverAttribute referenceLeveLAttribute,
+        public static ITrace CreateChPTrace(IDriverAttribute spectrumAttribute, IDriverAttribute centerFrequencyAttribute, IDriverAttribute referenceLevelAttribute,
             IEnumerable<IDriverAttribute> attributesForTraceAvailability, bool isDedicatedTrace, IMarkerCollection markerCollection, int sourceTraceIndex, string label,
             string xmlTag)
         {

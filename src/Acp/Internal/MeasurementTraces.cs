@@ -81,7 +81,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                    folderName: string.Empty,
                    stateChecker: new MeasurementTraceStateChecker(_measurementEnabledTag, _measurementTraceEnabledTag),
                    selectorStringBuilder: new AcpTraceSelectorStringsBuilder(_numberOfCarriersTag, _numberOfOffsetsTag,
-                               _selectorString, TraceSpecifier: CarrierSpecifier, OffsetSpecifier: OffsetSpecifier),
+                               _selectorString, traceSpecifier: CarrierSpecifier, offsetSpecifier: OffsetSpecifier),
                    fetchSpectrumArrayDelegate: StaticModeOperations.FetchAcpAbsolutePowersTrace,
                    unitsChecker: new DefaultMetricUnitsChecker(Units.DBm));
         }

@@ -18,88 +18,88 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Obw.Internal
 
             measurementResults.Add( AttributeFactory.CreateDoubleAttribute( 
                                         access: AttributeAccess.Fetch, 
-                                        updateBehaviorAfterSet: UpdateBehavior.ForceDelayForFetch,
-                                        resultIdentifier: 5267475,
-                                        repeatedResultsSpecifiers: new Dictionary<string, int>() { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } },
-                                        readOnly: true,
-                                        isPublic: true,
+                                        updateBehavior: UpdateBehavior.ForceDelayForFetch,
+                                        identifier: 5267475,
+                                        attributeDependencies: new Dictionary<string, int>() { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } },
+                                        isRepeated: true,
+                                        isSemiHidden: true,
                                         displayName: "Occupied Bandwidth",
-                                        tag: AttributeTag.OBW_Results_OccupiedBandwidth.ToString(),
+                                        attributeTag: AttributeTag.OBW_Results_OccupiedBandwidth.ToString(),
                                         folder: _measurementFolder,
                                         stateChecker: new MeasurementResultStateChecker( _measurementEnabledTag ),
                                         defaultValue: double.NaN,
                                         unitsChecker: new DefaultMetricUnitsChecker( Units.Hertz ),
                                         rangeChecker: new DefaultDoubleRangeChecker( double.NegativeInfinity, double.PositiveInfinity ),
                                         formatter: new FrequencyFormatter(),
-                                        persistable: true ) );
+                                        supportsExpert: true ) );
 
             measurementResults.Add( AttributeFactory.CreateDoubleAttribute(
                                         access: AttributeAccess.Fetch,
-                                        updateBehaviorAfterSet: UpdateBehavior.ForceDelayForFetch,
-                                        resultIdentifier: 5267476,
-                                        repeatedResultsSpecifiers: new Dictionary<string, int>() { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } },
-                                        readOnly: true,
-                                        isPublic: true,
+                                        updateBehavior: UpdateBehavior.ForceDelayForFetch,
+                                        identifier: 5267476,
+                                        attributeDependencies: new Dictionary<string, int>() { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } },
+                                        isRepeated: true,
+                                        isSemiHidden: true,
                                         displayName: "Absolute Power",
-                                        tag: AttributeTag.OBW_Results_AbsolutePower.ToString(),
+                                        attributeTag: AttributeTag.OBW_Results_AbsolutePower.ToString(),
                                         folder: _measurementFolder,
                                         stateChecker: new MeasurementResultStateChecker( _measurementEnabledTag ),
                                         defaultValue: double.NaN,
                                         unitsChecker: new DefaultMetricUnitsChecker( Units.Dbm ),
                                         rangeChecker: new DefaultDoubleRangeChecker( double.NegativeInfinity, double.PositiveInfinity ),
                                         formatter: new LogUnitsFormatter(),
-                                        persistable: true ) );
+                                        supportsExpert: true ) );
 
             measurementResults.Add( AttributeFactory.CreateDoubleAttribute(
                                         access: AttributeAccess.Fetch,
-                                        updateBehaviorAfterSet: UpdateBehavior.ForceDelayForFetch,
-                                        resultIdentifier: 5267477,
-                                        repeatedResultsSpecifiers: new Dictionary<string, int>() { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } },
-                                        readOnly: true,
-                                        isPublic: true,
+                                        updateBehavior: UpdateBehavior.ForceDelayForFetch,
+                                        identifier: 5267477,
+                                        attributeDependencies: new Dictionary<string, int>() { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } },
+                                        isRepeated: true,
+                                        isSemiHidden: true,
                                         displayName: "Start Frequency",
-                                        tag: AttributeTag.OBW_Results_StartFrequency.ToString(),
+                                        attributeTag: AttributeTag.OBW_Results_StartFrequency.ToString(),
                                         folder: _measurementFolder,
                                         stateChecker: new MeasurementResultStateChecker( _measurementEnabledTag ),
                                         defaultValue: double.NaN,
                                         unitsChecker: new DefaultMetricUnitsChecker( Units.Hertz ),
                                         rangeChecker: new DefaultDoubleRangeChecker( double.NegativeInfinity, double.PositiveInfinity ),
                                         formatter: new FrequencyFormatter(),
-                                        persistable: true ) );
+                                        supportsExpert: true ) );
 
             measurementResults.Add( AttributeFactory.CreateDoubleAttribute(
                                         access: AttributeAccess.Fetch,
-                                        updateBehaviorAfterSet: UpdateBehavior.ForceDelayForFetch,
-                                        resultIdentifier: 5267478,
-                                        repeatedResultsSpecifiers: new Dictionary<string, int>() { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } },
-                                        readOnly: true,
-                                        isPublic: true,
+                                        updateBehavior: UpdateBehavior.ForceDelayForFetch,
+                                        identifier: 5267478,
+                                        attributeDependencies: new Dictionary<string, int>() { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } },
+                                        isRepeated: true,
+                                        isSemiHidden: true,
                                         displayName: "Stop Frequency",
-                                        tag: AttributeTag.OBW_Results_StopFrequency.ToString(),
+                                        attributeTag: AttributeTag.OBW_Results_StopFrequency.ToString(),
                                         folder: _measurementFolder,
                                         stateChecker: new MeasurementResultStateChecker( _measurementEnabledTag ),
                                         defaultValue: double.NaN,
                                         unitsChecker: new DefaultMetricUnitsChecker( Units.Hertz ),
                                         rangeChecker: new DefaultDoubleRangeChecker( double.NegativeInfinity, double.PositiveInfinity ),
                                         formatter: new FrequencyFormatter(),
-                                        persistable: true ) );
+                                        supportsExpert: true ) );
 
             measurementResults.Add( AttributeFactory.CreateDoubleAttribute(
                                         access: AttributeAccess.Fetch,
-                                        updateBehaviorAfterSet: UpdateBehavior.ForceDelayForFetch,
-                                        resultIdentifier: 5267460,
-                                        repeatedResultsSpecifiers: new Dictionary<string, int>() { { "WCDMASignal", 0 } },
-                                        readOnly: true,
-                                        isPublic: true,
+                                        updateBehavior: UpdateBehavior.ForceDelayForFetch,
+                                        identifier: 5267460,
+                                        attributeDependencies: new Dictionary<string, int>() { { "WCDMASignal", 0 } },
+                                        isRepeated: true,
+                                        isSemiHidden: true,
                                         displayName: "Span",
-                                        tag: AttributeTag.OBW_Results_Span.ToString(),
+                                        attributeTag: AttributeTag.OBW_Results_Span.ToString(),
                                         folder: _measurementFolder,
                                         stateChecker: new MeasurementResultStateChecker( _measurementEnabledTag ),
                                         defaultValue: double.NaN,
                                         unitsChecker: new DefaultMetricUnitsChecker( Units.Hertz ),
                                         rangeChecker: new DefaultDoubleRangeChecker( double.NegativeInfinity, double.PositiveInfinity ),
                                         formatter: new FrequencyFormatter(),
-                                        persistable: true ) );
+                                        supportsExpert: true ) );
 
             return measurementResults;
         }

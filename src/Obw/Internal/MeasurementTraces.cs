@@ -22,7 +22,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Obw.Internal
             {
                 TraceFactory.CreateChPTrace( spectrumAttribute: CreateSpectrumAttribute(),
                                              centerFrequencyAttribute: AttributeUtility.GetAttributeFromTag( modeAttributes, AttributeTag.CenterFrequency.ToString() ),
-                                             referenceLeveLAttribute: AttributeUtility.GetAttributeFromTag( modeAttributes, AttributeTag.ReferenceLevel.ToString() ),
+                                             referenceLevelAttribute: AttributeUtility.GetAttributeFromTag( modeAttributes, AttributeTag.ReferenceLevel.ToString() ),
                                              attributesForTraceAvailability: CreateAttributesDeterminingTraceAvailability( modeAttributes ),
                                              isDedicatedTrace: false,
                                              markerCollection: modeMarkerCollection,

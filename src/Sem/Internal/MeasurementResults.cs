@@ -11,18 +11,18 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
             var attributes = new List<IDriverAttribute>();
 
             attributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.WriteOnly,
-                5275688, new Dictionary<string, int> { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } }, persistInPreset: true, persistInStringConfiguration: true,
-                displayName: "Total Carrier Power", idString: AttributeTag.SEM_Results_TotalCarrierPower.ToString(), group: _measurementFolder, stateChecker: new MeasurementResultStateChecker(_measurementEnabledTag),
-                fallBackValue: double.NaN, checksUnitsWhenWriting: new DefaultMetricUnitsChecker(Units.Power),
-                checksInputRangeWhenWriting: new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), doubleFormatter: new LogUnitsFormatter(), inDataPostDeserialization: true));
+                5275688, new Dictionary<string, int> { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } }, isRepeated: true, isSemiHidden: true,
+                displayName: "Total Carrier Power", attributeTag: AttributeTag.SEM_Results_TotalCarrierPower.ToString(), folder: _measurementFolder, stateChecker: new MeasurementResultStateChecker(_measurementEnabledTag),
+                defaultValue: double.NaN, unitsChecker: new DefaultMetricUnitsChecker(Units.Power),
+                rangeChecker: new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), formatter: new LogUnitsFormatter(), supportsExpert: true));
 
             attributes.Add(AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.WriteOnly,
-                5275689, new Dictionary<string, int> { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } }, persistInPreset: true, persistInStringConfiguration: true,
-                displayName: "Measurement Status", idString: AttributeTag.SEM_Results_MeasurementStatus.ToString(), group: _measurementFolder, stateChecker: new MeasurementResultStateChecker(_measurementEnabledTag),
-                enumValueToStringMap: new Dictionary<long, string> {
+                5275689, new Dictionary<string, int> { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } }, isRepeated: true, isSemiHidden: true,
+                displayName: "Measurement Status", attributeTag: AttributeTag.SEM_Results_MeasurementStatus.ToString(), folder: _measurementFolder, stateChecker: new MeasurementResultStateChecker(_measurementEnabledTag),
+                values: new Dictionary<long, string> {
                     { 0, "Fail" },
                     { 1, "Pass" },
-                }, fallbackValue: 0L, true, inDataPostDeserialization: false));
+                }, defaultValue: 0L, true, readOnly: false));
 
             return attributes;
         }
