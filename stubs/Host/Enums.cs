@@ -15,20 +15,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         ReadWrite = Read | Write,
     }
 
-    /// <summary>The access behaviours, given where an <see cref="AttributeAccess"/> is expected.</summary>
-    public static class AttributeAccessBehavior
-    {
-        public const AttributeAccess ReadWrite = AttributeAccess.ReadWrite;
-        public const AttributeAccess ReadOnly = AttributeAccess.ReadOnly;
-        public const AttributeAccess MonitorModeReadOnly = AttributeAccess.ReadWrite | AttributeAccess.Public;
-    }
-
     [Flags]
     public enum UpdateBehavior
     {
         None = 0,
         Immediate = 1 << 0,
-        UpdateImmediately = Immediate,
         Lazy = 1 << 1,
         Commit = 1 << 2,
         AfterModeCommit = 1 << 3,
@@ -52,31 +43,18 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
 
     public enum Units
     {
-        Unknown,
         None,
-        Unitless,
-        Units,
         Hertz,
-        FrequencyInHz,
-        Frequency,
         Seconds,
-        Time,
         Decibels,
-        DB,
         DecibelsWithCarrierPower,
         Dbm,
-        DBm,
-        Power,
         MeasurementPowerUnits,
-        LogUnits,
-        Percent,
         Percentage,
         Ratio,
         Degrees,
         Chips,
-        ChipsPerSec,
         ChipsPerSecond,
-        PeakVoltage,
     }
 
     public enum DoubleFormattingMode

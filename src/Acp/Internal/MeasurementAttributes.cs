@@ -67,7 +67,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                 folder: MeasurementFolder,
                 stateChecker: new AcpNumberOfOffsetsBasedVisibilityStateChecker(),
                 defaultValue: 0,
-                unitsChecker: new DefaultMetricUnitsChecker(Units.Units),
+                unitsChecker: new DefaultMetricUnitsChecker(Units.None),
                 rangeChecker: new DefaultIntegerRangeChecker(min: int.MinValue, max: int.MaxValue),
                 supportsExpert: true));
 
@@ -104,7 +104,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                 folder: MeasurementFolder,
                 stateChecker: new RBWStateChecker(AttributeTag.ACP_RBWFilter_AutoBandwidth.ToString()),
                 defaultValue: 38.4e3,
-                unitsChecker: new DefaultMetricUnitsChecker(Units.Frequency),
+                unitsChecker: new DefaultMetricUnitsChecker(Units.Hertz),
                 rangeChecker: new DefaultDoubleRangeChecker(min: 1.0, max: double.PositiveInfinity),
                 formatter: new FrequencyFormatter(),
                 supportsExpert: true));
@@ -165,7 +165,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                folder: MeasurementFolder,
                stateChecker: new SweepTimeStateChecker(AttributeTag.ACP_SweepTime_Auto.ToString()),
                defaultValue: 666.666666667e-6,
-               unitsChecker: new DefaultMetricUnitsChecker(Units.Time),
+               unitsChecker: new DefaultMetricUnitsChecker(Units.Seconds),
                rangeChecker: new DefaultDoubleRangeChecker(min: 0.0, max: double.PositiveInfinity),
                formatter: new SecondsFormatter(),
                supportsExpert: true));
@@ -244,7 +244,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                 folder: MeasurementFolder,
                 stateChecker: new DefaultStateChecker(),
                 defaultValue: 10,
-                unitsChecker: new DefaultMetricUnitsChecker(Units.Units),
+                unitsChecker: new DefaultMetricUnitsChecker(Units.None),
                 rangeChecker: new DefaultIntegerRangeChecker(min: 1, max: int.MaxValue),
                 supportsExpert: true
             ));
@@ -351,7 +351,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                folder: MeasurementFolder,
                stateChecker: new SequentialFFTSizeStateChecker(AttributeTag.ACP_MeasurementMethod.ToString()),
                defaultValue: 512,
-               unitsChecker: new DefaultMetricUnitsChecker(Units.Units),
+               unitsChecker: new DefaultMetricUnitsChecker(Units.None),
                rangeChecker: new DefaultIntegerRangeChecker(min: 16, max: int.MaxValue),
                supportsExpert: true));
 
@@ -392,7 +392,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                folder: MeasurementFolder,
                stateChecker: new DefaultStateChecker(),
                defaultValue: 2,
-               unitsChecker: new DefaultMetricUnitsChecker(Units.Units),
+               unitsChecker: new DefaultMetricUnitsChecker(Units.None),
                range: new Range(0, int.MaxValue),
                supportsExpert: true));
 
@@ -433,7 +433,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                 folder: MeasurementFolder,
                 stateChecker: new DefaultStateChecker(),
                 defaultValue: 0,
-                unitsChecker: new DefaultMetricUnitsChecker(Units.Percent),
+                unitsChecker: new DefaultMetricUnitsChecker(Units.Percentage),
                 rangeChecker: new DefaultDoubleRangeChecker(0.0, 100.0),
                 formatter: new PercentageFormatter(),
                 supportsExpert: true));
@@ -471,7 +471,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                 folder: MeasurementFolder,
                 stateChecker: new DefaultStateChecker(),
                 defaultValue: 1,
-                unitsChecker: new DefaultMetricUnitsChecker(Units.Units),
+                unitsChecker: new DefaultMetricUnitsChecker(Units.None),
                 rangeChecker: new DefaultIntegerRangeChecker(1, 10),
                 supportsExpert: true));
 

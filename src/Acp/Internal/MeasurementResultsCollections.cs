@@ -172,7 +172,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                     CarrierMeasurementFolder,
                     new MeasurementResultStateChecker(_measurementEnabledTag),
                     double.NaN,
-                    new DefaultMetricUnitsChecker(Units.DBm),
+                    new DefaultMetricUnitsChecker(Units.Dbm),
                     new DefaultDoubleRangeChecker(),
                     new LogUnitsFormatter(),
                     true));
@@ -190,7 +190,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                     CarrierMeasurementFolder,
                     new MeasurementResultStateChecker(_measurementEnabledTag),
                     double.NaN,
-                    new DefaultMetricUnitsChecker(Units.DB),
+                    new DefaultMetricUnitsChecker(Units.Decibels),
                     new DefaultDoubleRangeChecker(),
                     new LogUnitsFormatter(),
                     true));
@@ -248,7 +248,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                         OffsetMeasurementFolder,
                         new MeasurementResultStateChecker(_measurementEnabledTag),
                         double.NaN,
-                        new DefaultMetricUnitsChecker(Units.DBm),
+                        new DefaultMetricUnitsChecker(Units.Dbm),
                         new DefaultDoubleRangeChecker(),
                         new LogUnitsFormatter(),
                         true));
@@ -265,7 +265,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                         OffsetMeasurementFolder,
                         new MeasurementResultStateChecker(_measurementEnabledTag),
                         double.NaN,
-                        new DefaultMetricUnitsChecker(Units.DB),
+                        new DefaultMetricUnitsChecker(Units.Decibels),
                         new DefaultDoubleRangeChecker(),
                         new LogUnitsFormatter(),
                         true));
@@ -282,7 +282,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                         OffsetMeasurementFolder,
                         new MeasurementResultStateChecker(_measurementEnabledTag),
                         double.NaN,
-                        new DefaultMetricUnitsChecker(Units.DBm),
+                        new DefaultMetricUnitsChecker(Units.Dbm),
                         new DefaultDoubleRangeChecker(),
                         new LogUnitsFormatter(),
                         true));
@@ -299,7 +299,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                         OffsetMeasurementFolder,
                         new MeasurementResultStateChecker(_measurementEnabledTag),
                         double.NaN,
-                        new DefaultMetricUnitsChecker(Units.DB),
+                        new DefaultMetricUnitsChecker(Units.Decibels),
                         new DefaultDoubleRangeChecker(),
                         new LogUnitsFormatter(),
                         true));

@@ -64,7 +64,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                     string.Empty,
                     new MeasurementTraceStateChecker(_measurementEnabledTag, _measurementTraceEnabledTag),
                     StaticModeOperations.FetchAcpSpectrum,
-                    unitsChecker: new DefaultMetricUnitsChecker(Units.DBm));
+                    unitsChecker: new DefaultMetricUnitsChecker(Units.Dbm));
         }
 
         private static IDriverAttribute CreateAbsolutePowerAttribute()
@@ -83,7 +83,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                    selectorStringBuilder: new AcpTraceSelectorStringsBuilder(_numberOfCarriersTag, _numberOfOffsetsTag,
                                _selectorString, traceSpecifier: CarrierSpecifier, offsetSpecifier: OffsetSpecifier),
                    fetchSpectrumArrayDelegate: StaticModeOperations.FetchAcpAbsolutePowersTrace,
-                   unitsChecker: new DefaultMetricUnitsChecker(Units.DBm));
+                   unitsChecker: new DefaultMetricUnitsChecker(Units.Dbm));
         }
 
         private static IDriverAttribute CreatePowerUnitsAttribute()

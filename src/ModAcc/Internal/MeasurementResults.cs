@@ -30,7 +30,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                 }, true, true, "Multicarrier I/Q Origin Offset", AttributeTag.ModAcc_Results_MulticarrierIQOriginOffset.ToString(),
-                _measurementFolder, multicarrierVisibilityStateChecker, double.NaN, new DefaultMetricUnitsChecker(Units.LogUnits),
+                _measurementFolder, multicarrierVisibilityStateChecker, double.NaN, new DefaultMetricUnitsChecker(Units.Decibels),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(),
                     true));
 

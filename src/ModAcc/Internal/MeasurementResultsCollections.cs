@@ -31,7 +31,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                 RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccNumberOfCarriers, new Dictionary<string, int> { {SelectorStringKeywords.WCDMASignal,
                 //Default Selector string
                 0}}, true, true, Name.AttributeName.ModAcc_Results_Carrier_NumberofCarriers, AttributeTag.ModAcc_Results_Carrier_NumberofCarriers.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 1, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown), new RFmx.RFSigAn.Range(1, 2147483647), true);
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 1, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None), new RFmx.RFSigAn.Range(1, 2147483647), true);
 
             //RepeatedAttributesCollection for Carrier Results
             mxMeasResultsCollection.Add(RFSigAn.RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(carrierResultsIndexAttribute, AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
@@ -109,7 +109,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_Rho, AttributeTag.ModAcc_Results_Rho.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                     new RFmx.RFSigAn.DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), 6,
                     RFmx.RFSigAn.DoubleFormattingMode.SignificantDigits, true));
 
@@ -119,7 +119,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_IQOriginOffset, AttributeTag.ModAcc_Results_IQOriginOffset.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.LogUnits),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Decibels),
                     new RFmx.RFSigAn.DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new RFmx.RFSigAn.LogUnitsFormatter(),
                     true));
 
@@ -129,7 +129,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_IQGainImbalance, AttributeTag.ModAcc_Results_IQGainImbalance.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.LogUnits),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Decibels),
                     new RFmx.RFSigAn.DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new RFmx.RFSigAn.LogUnitsFormatter(),
                     true));
 
@@ -159,7 +159,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_ChipRateError, AttributeTag.ModAcc_Results_ChipRateError.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.ChipsPerSec),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.ChipsPerSecond),
                     new RFmx.RFSigAn.DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), 2,
                     RFmx.RFSigAn.DoubleFormattingMode.SignificantDigits, true));
 
@@ -169,7 +169,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_PeakCDE, AttributeTag.ModAcc_Results_PeakCDE.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.LogUnits),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Decibels),
                       new RFmx.RFSigAn.DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
                       new RFmx.RFSigAn.LogUnitsFormatter(), true));
 
@@ -179,7 +179,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                }, true, true, Name.AttributeName.ModAcc_Results_PeakCDECode, AttributeTag.ModAcc_Results_PeakCDECode.ToString(),
-               CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+               CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
@@ -200,7 +200,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_PeakActiveCDE, AttributeTag.ModAcc_Results_PeakActiveCDE.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.LogUnits),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Decibels),
                          new RFmx.RFSigAn.DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
                          new RFmx.RFSigAn.LogUnitsFormatter(), true));
 
@@ -210,7 +210,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_PeakActiveCDESpreadingFactor, AttributeTag.ModAcc_Results_PeakActiveCDESpreadingFactor.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
@@ -219,7 +219,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_PeakActiveCDECode, AttributeTag.ModAcc_Results_PeakActiveCDECode.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
@@ -275,7 +275,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_PeakRCDE, AttributeTag.ModAcc_Results_PeakRCDE.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.LogUnits),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Decibels),
                       new RFmx.RFSigAn.DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
                       new RFmx.RFSigAn.LogUnitsFormatter(), true));
 
@@ -285,7 +285,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_PeakRCDESpreadingFactor, AttributeTag.ModAcc_Results_PeakRCDESpreadingFactor.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
@@ -294,7 +294,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_PeakRCDECode, AttributeTag.ModAcc_Results_PeakRCDECode.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
@@ -316,7 +316,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     {SelectorStringKeywords.CarrierResult, index },
                 }, true, true, Name.AttributeName.ModAcc_Results_DetectedChannel_NumberofDetectedChannels,
                 AttributeTag.ModAcc_Results_DetectedChannel_NumberofDetectedChannels.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             return measurementResults;
@@ -335,14 +335,14 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccDetectedChannelSpreadingFactor,
                AttributeUtility.AppendSelectorString(parentIndexAttribute, SelectorStringKeywords.ChannelResult, index),
                true, true, Name.AttributeName.ModAcc_Results_DetectedChannel_SpreadingFactor, AttributeTag.ModAcc_Results_DetectedChannel_SpreadingFactor.ToString(),
-               ChannelMeasurementFolder, detectedChannelVisibilityStateChecker, 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+               ChannelMeasurementFolder, detectedChannelVisibilityStateChecker, 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                       new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
                 RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccDetectedChannelSpreadingCode,
                 AttributeUtility.AppendSelectorString(parentIndexAttribute, SelectorStringKeywords.ChannelResult, index),
                 true, true, Name.AttributeName.ModAcc_Results_DetectedChannel_SpreadingCode, AttributeTag.ModAcc_Results_DetectedChannel_SpreadingCode.ToString(),
-                ChannelMeasurementFolder, detectedChannelVisibilityStateChecker, 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.Unknown),
+                ChannelMeasurementFolder, detectedChannelVisibilityStateChecker, 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                      new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,

@@ -15,7 +15,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
 
         static readonly string _measurementTraceEnabledTag = AttributeTag.ModAcc_AllTracesEnabled.ToString();
         static readonly string _measurementEnabledTag = AttributeTag.ModAcc_MeasurementEnabled.ToString();
-        static readonly DefaultMetricUnitsChecker _percentUnitsChecker = new DefaultMetricUnitsChecker(Units.Percent);
+        static readonly DefaultMetricUnitsChecker _percentUnitsChecker = new DefaultMetricUnitsChecker(Units.Percentage);
         static readonly DefaultMetricUnitsChecker _phaseUnitsChecker = new DefaultMetricUnitsChecker(Units.Degrees);
         static readonly DefaultMetricUnitsChecker _dbUnitsChecker = new DefaultMetricUnitsChecker(Units.DecibelsWithCarrierPower);
 
@@ -231,7 +231,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
 
             var carrierIndex = AttributeFactory.CreateEnumAttribute<long>(
                 AttributeAccess.ReadWrite,
-                UpdateBehavior.UpdateImmediately,
+                UpdateBehavior.Immediate,
                 0,
                 new Dictionary<string, int>
                 {

@@ -13,7 +13,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
             attributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.WriteOnly,
                 5275688, new Dictionary<string, int> { { "WCDMASignal", 0 }, { "WCDMAResult", 0 } }, isRepeated: true, isSemiHidden: true,
                 displayName: "Total Carrier Power", attributeTag: AttributeTag.SEM_Results_TotalCarrierPower.ToString(), folder: _measurementFolder, stateChecker: new MeasurementResultStateChecker(_measurementEnabledTag),
-                defaultValue: double.NaN, unitsChecker: new DefaultMetricUnitsChecker(Units.Power),
+                defaultValue: double.NaN, unitsChecker: new DefaultMetricUnitsChecker(Units.MeasurementPowerUnits),
                 rangeChecker: new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), formatter: new LogUnitsFormatter(), supportsExpert: true));
 
             attributes.Add(AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.WriteOnly,

@@ -35,7 +35,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                     AttributeGroupNames.WCDMASignal,
                     0
                 }
-            }, true, true, "Number of  Carriers", AttributeTag.SEM_Result_Carrier_NumberofCarriers.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 1L, new DefaultMetricUnitsChecker(Units.Unitless), new Range(1L, 2147483647L), true);
+            }, true, true, "Number of  Carriers", AttributeTag.SEM_Result_Carrier_NumberofCarriers.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 1L, new DefaultMetricUnitsChecker(Units.None), new Range(1L, 2147483647L), true);
             WCDMASem.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(NumberOfCarriers, AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnlyBeforeMeasure, 0, new Dictionary<string, int> {
                     { AttributeGroupNames.WCDMASignal, 0 },
                     { AttributeGroupNames.WCDMAResult, 0 } }, false, true, "Carrier Index", AttributeTag.SEM_Result_Carrier_CarrierIndex.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string>() { { 0L, "0" } }, 0L, true, false), CreateCarrierResultsInstance));
@@ -46,7 +46,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                     AttributeGroupNames.WCDMASignal,
                     0
                 }
-            }, true, true, "Number of  Offsets", AttributeTag.SEM_Results_Offset_NumberofOffsets.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 4L, new DefaultMetricUnitsChecker(Units.Unitless), new Range(0L, 2147483647L), true);
+            }, true, true, "Number of  Offsets", AttributeTag.SEM_Results_Offset_NumberofOffsets.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 4L, new DefaultMetricUnitsChecker(Units.None), new Range(0L, 2147483647L), true);
             WCDMASem.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(NumberOfOffsets, AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnlyBeforeMeasure, 0, new Dictionary<string, int> { {
                         AttributeGroupNames.WCDMASignal,
                         0
@@ -70,7 +70,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     CarrierMeasurementFolder, index
                 }
-            }, true, true, "Frequency Offset", AttributeTag.Carrier_Results_FrequencyOffset.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Frequency Offset", AttributeTag.Carrier_Results_FrequencyOffset.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275653, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -81,7 +81,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     CarrierMeasurementFolder, index
                 }
-            }, true, true, "Integration Bandwidth", AttributeTag.SEM_Carrier_Results_IntegrationBandwidth.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Integration Bandwidth", AttributeTag.SEM_Carrier_Results_IntegrationBandwidth.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275693, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -96,7 +96,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.CarrierResult, index
                 }
-            }, true, true, "Absolute Integrated Power", AttributeTag.SEM_Results_Carrier_AbsoluteIntegratedPower.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.PeakVoltage), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
+            }, true, true, "Absolute Integrated Power", AttributeTag.SEM_Results_Carrier_AbsoluteIntegratedPower.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275694, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -126,7 +126,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.CarrierResult, index
                 }
-            }, true, true, "Absolute Peak Power", AttributeTag.SEM_Results_Carrier_AbsolutePeakPower.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.PeakVoltage), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
+            }, true, true, "Absolute Peak Power", AttributeTag.SEM_Results_Carrier_AbsolutePeakPower.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275696, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -141,7 +141,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.CarrierResult, index
                 }
-            }, true, true, "Peak Frequency", AttributeTag.SEM_Results_Carrier_PeakFrequency.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Peak Frequency", AttributeTag.SEM_Results_Carrier_PeakFrequency.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             return carrierResultsAttributes;
         }
         #endregion
@@ -180,7 +180,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Lower Offset Start Frequency", AttributeTag.SEM_Results_LowerOffset_StartFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Lower Offset Start Frequency", AttributeTag.SEM_Results_LowerOffset_StartFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275698, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -195,7 +195,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Lower Offset Stop Frequency", AttributeTag.SEM_Results_LowerOffset_StopFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Lower Offset Stop Frequency", AttributeTag.SEM_Results_LowerOffset_StopFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275700, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -210,7 +210,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Lower Offset Absolute Integrated Power", AttributeTag.SEM_Results_LowerOffset_AbsoluteIntegratedPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.PeakVoltage), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
+            }, true, true, "Lower Offset Absolute Integrated Power", AttributeTag.SEM_Results_LowerOffset_AbsoluteIntegratedPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275701, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -240,7 +240,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Lower Offset Absolute Peak Power", AttributeTag.SEM_Results_LowerOffset_AbsolutePeakPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.PeakVoltage), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
+            }, true, true, "Lower Offset Absolute Peak Power", AttributeTag.SEM_Results_LowerOffset_AbsolutePeakPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275703, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -270,7 +270,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Lower Offset Peak Frequency", AttributeTag.SEM_Results_LowerOffset_PeakFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Lower Offset Peak Frequency", AttributeTag.SEM_Results_LowerOffset_PeakFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275705, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -300,7 +300,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Lower Offset Margin Absolute Power", AttributeTag.SEM_Results_LowerOffset_MarginAbsolutePower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.PeakVoltage), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
+            }, true, true, "Lower Offset Margin Absolute Power", AttributeTag.SEM_Results_LowerOffset_MarginAbsolutePower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275707, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -330,7 +330,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Lower Offset Margin Frequency", AttributeTag.SEM_Results_LowerOffset_MarginFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Lower Offset Margin Frequency", AttributeTag.SEM_Results_LowerOffset_MarginFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275722, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -360,7 +360,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Upper Offset Start Frequency", AttributeTag.SEM_Results_UpperOffset_StartFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Upper Offset Start Frequency", AttributeTag.SEM_Results_UpperOffset_StartFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275711, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -375,7 +375,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Upper Offset Stop Frequency", AttributeTag.SEM_Results_UpperOffset_StopFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Upper Offset Stop Frequency", AttributeTag.SEM_Results_UpperOffset_StopFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275713, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -390,7 +390,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Upper Offset Absolute Integrated Power", AttributeTag.SEM_Results_UpperOffset_AbsoluteIntegratedPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.PeakVoltage), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
+            }, true, true, "Upper Offset Absolute Integrated Power", AttributeTag.SEM_Results_UpperOffset_AbsoluteIntegratedPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275714, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -420,7 +420,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Upper Offset Absolute Peak Power", AttributeTag.SEM_Results_UpperOffset_AbsolutePeakPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.PeakVoltage), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
+            }, true, true, "Upper Offset Absolute Peak Power", AttributeTag.SEM_Results_UpperOffset_AbsolutePeakPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275716, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -450,7 +450,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Upper Offset Peak Frequency", AttributeTag.SEM_Results_UpperOffset_PeakFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Upper Offset Peak Frequency", AttributeTag.SEM_Results_UpperOffset_PeakFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275718, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -480,7 +480,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Upper Offset Margin Absolute Power", AttributeTag.SEM_Results_UpperOffset_MarginAbsolutePower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.PeakVoltage), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
+            }, true, true, "Upper Offset Margin Absolute Power", AttributeTag.SEM_Results_UpperOffset_MarginAbsolutePower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
             5275720, new System.Collections.Generic.Dictionary<string, int>
             {
@@ -510,7 +510,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 {
                     AttributeGroupNames.OffsetResult, index
                 }
-            }, true, true, "Upper Offset Margin Frequency", AttributeTag.SEM_Results_UpperOffset_MarginFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.FrequencyInHz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
+            }, true, true, "Upper Offset Margin Frequency", AttributeTag.SEM_Results_UpperOffset_MarginFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             return offsetResultsAttributes;
         }
         #endregion
