@@ -15,7 +15,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                 AttributeAccess.ReadWrite,
                  UpdateBehavior.DoesNotInvalidateAllMeasurements | UpdateBehavior.DoesNotInvalidateModeSpecificSettings,
                  Measurement.MeasurementEnabledAttributeIdentifier,
-                 5246976,
+                 Measurement.MeasurementEnabledAttributeIdentifier,
                  new Dictionary<string, int>()
                  {
                      { SignalConfiguration.SignalName, 0 }
@@ -49,7 +49,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                     { (long)AcpPowerReferenceCarrierType.Composite, "Composite" },
                     { (long)AcpPowerReferenceCarrierType.Specific, "Specific" },
                 },
-                defaultValue: 0x00000002,
+                defaultValue: (long)AcpPowerReferenceCarrierType.Composite,
                 supportsExpert: true));
 
             measurementAttributes.Add(AttributeFactory.CreateIntegerAttribute(
@@ -374,7 +374,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                     { (long)AmplitudeCorrectionType.RFCenter, "RF Center Frequency" },
                     { (long)AmplitudeCorrectionType.SpectrumFrequencyBin, "Spectrum Frequency Bin" }
                 },
-                defaultValue: 0x00000000,
+                defaultValue: (long)AmplitudeCorrectionType.RFCenter,
                 supportsExpert: true));
 
             measurementAttributes.Add(AttributeFactory.CreateIntegerCoercibleAttribute(
@@ -415,7 +415,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                     { (long)OverlapMode.Disabled, "Disabled" },
                     { (long)OverlapMode.Automatic, "Automatic" }
                 },
-                defaultValue: 0x00000000,
+                defaultValue: (long)OverlapMode.Disabled,
                 supportsExpert: true));
 
             measurementAttributes.Add(AttributeFactory.CreateDoubleAttribute(

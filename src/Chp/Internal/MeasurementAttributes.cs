@@ -19,7 +19,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Chp.Internal
             measurementAttributes.Add(AttributeFactory.CreateMeasurementEnabledAttribute(AttributeAccess.ReadWrite,
                                                                                             UpdateBehavior.AfterMeasure,
                                                                                             Measurement.MeasurementEnabledAttributeIdentifier,
-                                                                                            5255168,
+                                                                                            Measurement.MeasurementEnabledAttributeIdentifier,
                                                                                             new Dictionary<string, int> { { "WCDMASignal", 0 } },
                                                                                             true,
                                                                                             false,

@@ -26,7 +26,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     AttributeAccess.ReadWrite,
                     UpdateBehavior.NonMemoryless,
                     Measurement.MeasurementEnabledAttributeIdentifier,
-                    5312512,
+                    Measurement.MeasurementEnabledAttributeIdentifier,
                     new Dictionary<string, int>
                     {
                         { "WCDMASignal", 0 },

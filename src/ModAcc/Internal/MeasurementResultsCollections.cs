@@ -31,7 +31,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                 RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccNumberOfCarriers, new Dictionary<string, int> { {SelectorStringKeywords.WCDMASignal,
                 //Default Selector string
                 0}}, true, true, Name.AttributeName.ModAcc_Results_Carrier_NumberofCarriers, AttributeTag.ModAcc_Results_Carrier_NumberofCarriers.ToString(),
-                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 1, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None), new RFmx.RFSigAn.Range(1, 2147483647), true);
+                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 1, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None), new RFmx.RFSigAn.Range(1, int.MaxValue), true);
 
             //RepeatedAttributesCollection for Carrier Results
             mxMeasResultsCollection.Add(RFSigAn.RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(carrierResultsIndexAttribute, AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,

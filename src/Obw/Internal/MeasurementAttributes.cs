@@ -12,7 +12,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Obw.Internal
         {
             var attributes = new List<IDriverAttribute>();
 
-            attributes.Add(RFmx.RFSigAn.AttributeFactory.CreateMeasurementEnabledAttribute(AttributeAccess.Public, UpdateBehavior.DoNotRequestUpdateAndForceSingleAcquisitionForMeasurement, Measurement.MeasurementEnabledAttributeIdentifier, 5267456, new Dictionary<string, int>() { { "WCDMASignal", 0 } }, true, false, Measurement.MeasurementName, AttributeTag.OBW_MeasurementEnabled.ToString(), MeasurementFolder, new DefaultStateChecker(), false));
+            attributes.Add(RFmx.RFSigAn.AttributeFactory.CreateMeasurementEnabledAttribute(AttributeAccess.Public, UpdateBehavior.DoNotRequestUpdateAndForceSingleAcquisitionForMeasurement, Measurement.MeasurementEnabledAttributeIdentifier, Measurement.MeasurementEnabledAttributeIdentifier, new Dictionary<string, int>() { { "WCDMASignal", 0 } }, true, false, Measurement.MeasurementName, AttributeTag.OBW_MeasurementEnabled.ToString(), MeasurementFolder, new DefaultStateChecker(), false));
 
             attributes.Add(RFmx.RFSigAn.AttributeFactory.CreateBooleanEnumAttribute(AttributeAccess.Public, UpdateBehavior.DoNotRequestUpdateAndForceSingleAcquisitionForMeasurement, 5267468, new Dictionary<string, int>() { { "WCDMASignal", 0 } }, true, false, "Auto RBW", AttributeTag.OBW_RBWFilter_AutoBandwidth.ToString(), MeasurementFolder, new DefaultStateChecker(), true, true));
 

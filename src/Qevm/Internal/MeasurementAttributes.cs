@@ -16,8 +16,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Qevm.Internal
                 AttributeFactory.CreateMeasurementEnabledAttribute(
                     AttributeAccess.ReadWrite,
                     UpdateBehavior.NonMemoryless,
-                    (int)Measurement.MeasurementEnabledAttributeIdentifier,
-                    5316608,
+                    Measurement.MeasurementEnabledAttributeIdentifier,
+                    Measurement.MeasurementEnabledAttributeIdentifier,
                     new Dictionary<string, int>
                     {
                         { "WCDMASignal", 0 },

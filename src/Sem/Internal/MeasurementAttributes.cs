@@ -16,7 +16,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
             var attributes = new List<IDriverAttribute>();
 
             attributes.Add(RFmx.RFSigAn.AttributeFactory.CreateMeasurementEnabledAttribute(
-                AttributeAccess.ReadWrite, UpdateBehavior.AfterModeCommit, Measurement.MeasurementEnabledAttributeIdentifier, 5275648,
+                AttributeAccess.ReadWrite, UpdateBehavior.AfterModeCommit, Measurement.MeasurementEnabledAttributeIdentifier, Measurement.MeasurementEnabledAttributeIdentifier,
                 new Dictionary<string, int>() { { "WCDMASignal", 0 } }, true, false, Measurement.MeasurementName,
                 AttributeTag.SEM_MeasurementEnabled.ToString(), MeasurementFolder, new DefaultStateChecker(), false));
 

@@ -35,7 +35,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                     AttributeGroupNames.WCDMASignal,
                     0
                 }
-            }, true, true, "Number of  Carriers", AttributeTag.SEM_Result_Carrier_NumberofCarriers.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 1L, new DefaultMetricUnitsChecker(Units.None), new Range(1L, 2147483647L), true);
+            }, true, true, "Number of  Carriers", AttributeTag.SEM_Result_Carrier_NumberofCarriers.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 1L, new DefaultMetricUnitsChecker(Units.None), new Range(1L, int.MaxValue), true);
             WCDMASem.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(NumberOfCarriers, AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnlyBeforeMeasure, 0, new Dictionary<string, int> {
                     { AttributeGroupNames.WCDMASignal, 0 },
                     { AttributeGroupNames.WCDMAResult, 0 } }, false, true, "Carrier Index", AttributeTag.SEM_Result_Carrier_CarrierIndex.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string>() { { 0L, "0" } }, 0L, true, false), CreateCarrierResultsInstance));
@@ -46,7 +46,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                     AttributeGroupNames.WCDMASignal,
                     0
                 }
-            }, true, true, "Number of  Offsets", AttributeTag.SEM_Results_Offset_NumberofOffsets.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 4L, new DefaultMetricUnitsChecker(Units.None), new Range(0L, 2147483647L), true);
+            }, true, true, "Number of  Offsets", AttributeTag.SEM_Results_Offset_NumberofOffsets.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 4L, new DefaultMetricUnitsChecker(Units.None), new Range(0L, int.MaxValue), true);
             WCDMASem.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(NumberOfOffsets, AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnlyBeforeMeasure, 0, new Dictionary<string, int> { {
                         AttributeGroupNames.WCDMASignal,
                         0
