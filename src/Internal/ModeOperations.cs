@@ -371,7 +371,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         public int FetchSemSpectrum(string selectorString, double timeout, ref Spectrum<float> semTrace)
         {
             Spectrum<float> absoluteMaskTrace = null, relativeMaskTrace = null;
-            return Wcdma.Sem.Results.FetchSpectrum(SelectorStringUtility.RemoveSignalSpecifierFromSelectorString(selectorString), timeout, ref semTrace, ref absoluteMaskTrace, ref relativeMaskTrace);
+            return Wcdma.Sem.Results.FetchSpectrum(SelectorStringUtility.RemoveSignalSpecifierFromSelectorString(selectorString), timeout, ref semTrace, ref relativeMaskTrace, ref absoluteMaskTrace);
         }
 
         public int FetchSemAbsoluteMaskTrace(string selectorString, double timeout, ref Spectrum<float> absoluteMaskTrace)

@@ -64,12 +64,12 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
             AttributeTag.ACP_AllTracesEnabled,
         };
 
-        private static readonly Dictionary<string, IList<string>> _tier2TagsByGroupBeforeAutoCompositControls = new Dictionary<string, IList<string>>
+        private static readonly Dictionary<string, IList<string>> _tier2TagsByGroupBeforeAutoCompositeControls = new Dictionary<string, IList<string>>
         {
             [OffsetTier2GroupLabel] = _tier2OffsetTags.Select(x => x.ToString()).ToList(),
         };
 
-        private static readonly Dictionary<string, IList<string>> _tier2TagsByGroupAfterAutoCompositControls = new Dictionary<string, IList<string>>
+        private static readonly Dictionary<string, IList<string>> _tier2TagsByGroupAfterAutoCompositeControls = new Dictionary<string, IList<string>>
         {
             [AveragingTier2GroupLabel] = _tier2AveragingTags.Select(x => x.ToString()).ToList(),
             [FFTTier2GroupLabel] = _tier2FFTAttributeTags.Select(x => x.ToString()).ToList(),
@@ -96,7 +96,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
             ViewModelAttributeListCreatorDelegate viewModelListCreator = () =>
             {
                 var viewModelAttributes = new List<IViewModelAttribute>();
-                viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateGroupViewModelAttributes(attributeDictionary, _tier2TagsByGroupBeforeAutoCompositControls));                
+                viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateGroupViewModelAttributes(attributeDictionary, _tier2TagsByGroupBeforeAutoCompositeControls));                
 
                 var rbwViewModelAttributes = new List<IViewModelAttribute>();
                 rbwViewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateAutoCompositeViewModelAttributes(attributeDictionary, _tier2RBWTagsWithAutoSwitch));
@@ -106,7 +106,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
                 var sweepTimeViewModelAttributes = tierTwoSettingsPanelBuilder.CreateAutoCompositeViewModelAttributes(attributeDictionary, _sweepTimeTagsWithAutoSwitch);
                 viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateGroupWithAttributes(SweepTimeTier2GroupLabel, sweepTimeViewModelAttributes));
 
-                viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateGroupViewModelAttributes(attributeDictionary, _tier2TagsByGroupAfterAutoCompositControls));
+                viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateGroupViewModelAttributes(attributeDictionary, _tier2TagsByGroupAfterAutoCompositeControls));
 
                 return viewModelAttributes;
             };

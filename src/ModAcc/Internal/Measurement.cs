@@ -201,10 +201,10 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
         protected override void UpdateResultsAvailability( IDriverOperations driverOperations, IDeviceCapabilities deviceCapabilities, IEnumerable<IDriverAttribute> modeAttributes, IRepeatedAttributeSourceManager collectionManager )
         {
 
-            long NumberOfCarriers = ( (IntegerCoercibleAttribute) AttributeUtility.GetAttributeFromTag(modeAttributes, AttributeTag.Carrier_NumberofCarriers.ToString() ) ).CurrentValue;
+            long numberOfCarriers = ( (IntegerCoercibleAttribute) AttributeUtility.GetAttributeFromTag(modeAttributes, AttributeTag.Carrier_NumberofCarriers.ToString() ) ).CurrentValue;
             IDriverAttribute carrierIndex = AttributeUtility.GetAttributeFromTag( modeAttributes, AttributeTag.ModAcc_Results_Carrier_CarrierIndex.ToString() );
 
-            for ( int carrier = 0; carrier < NumberOfCarriers; carrier++ )
+            for ( int carrier = 0; carrier < numberOfCarriers; carrier++ )
             {
                 var selectorString = AttributeUtility.AppendSelectorString( carrierIndex, CarrierResultSpecifier, carrier );
                 IDriverAttribute numberOfDetectedChannelsDriverAttribute = AttributeUtility.GetAttributeOrDefaultFromTagAndSelectorString( collectionManager.GetAllAttributesInAddQueue(),

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NationalInstruments.InstrumentFramework.RFmx.RFSigAn;
-using IRFmxWcdma = NationalInstruments.RFmx.WcdmaMX;
+using WcdmaMX = NationalInstruments.RFmx.WcdmaMX;
 
 namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
 {
@@ -25,23 +25,23 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
 
         public IEnumerable<RFSigAn.IRepeatedAttributesCollection> CreateResultsCollections()
         {
-            var mxMeasResultsCollection = new List<RFSigAn.IRepeatedAttributesCollection>();
+            var resultsCollections = new List<RFSigAn.IRepeatedAttributesCollection>();
 
-            var carrierResultsIndexAttribute = AttributeFactory.CreateIntegerCoercibleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccNumberOfCarriers, new Dictionary<string, int> { {SelectorStringKeywords.WCDMASignal,
+            var numberOfCarriersAttribute = AttributeFactory.CreateIntegerCoercibleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccNumberOfCarriers, new Dictionary<string, int> { {SelectorStringKeywords.WCDMASignal,
                 //Default Selector string
                 0}}, true, true, Name.AttributeName.ModAcc_Results_Carrier_NumberofCarriers, AttributeTag.ModAcc_Results_Carrier_NumberofCarriers.ToString(),
                 CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), 1, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None), new RFmx.RFSigAn.Range(1, int.MaxValue), true);
 
             //RepeatedAttributesCollection for Carrier Results
-            mxMeasResultsCollection.Add(RFSigAn.RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(carrierResultsIndexAttribute, AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
+            resultsCollections.Add(RFSigAn.RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(numberOfCarriersAttribute, AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
                     RFmx.RFSigAn.UpdateBehavior.Lazy, 0, new Dictionary<string, int> {
                         {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                         {SelectorStringKeywords.WCDMAResult, 0 }  //Default Selector string
                     },false, true, Name.AttributeName.ModAcc_Results_Carrier_CarrierIndex,AttributeTag.ModAcc_Results_Carrier_CarrierIndex.ToString(),
                     CarrierMeasurementFolder,new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string> { { Downlink, Downlink.ToString()} }, Downlink, true, filterRange: false), CreateCarrierResultsInstance));
 
-            return mxMeasResultsCollection;
+            return resultsCollections;
         }
 
         public RFSigAn.IRepeatedAttributeGroup CreateCarrierResultsInstance(RFSigAn.IRepeatedAttributesCollection parent, int index)
@@ -64,7 +64,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
             var measurementResults = new List<RFSigAn.IDriverAttribute>();
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccRmsEvm, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccRmsEvm, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -74,7 +74,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     new RFmx.RFSigAn.PercentageFormatter(), true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakEvm, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakEvm, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -84,7 +84,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     new RFmx.RFSigAn.PercentageFormatter(), true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccRmsMagnitudeError, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccRmsMagnitudeError, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -94,7 +94,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     new RFmx.RFSigAn.PercentageFormatter(), true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccRmsPhaseError, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccRmsPhaseError, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -104,7 +104,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     RFmx.RFSigAn.DoubleFormattingMode.SignificantDigits, true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccRho, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccRho, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -114,7 +114,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     RFmx.RFSigAn.DoubleFormattingMode.SignificantDigits, true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccIqOriginOffset, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccIqOriginOffset, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -124,7 +124,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccIqImbalance, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccIqImbalance, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -134,7 +134,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccIqQuadratureError, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccIqQuadratureError, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -144,7 +144,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     RFmx.RFSigAn.DoubleFormattingMode.SignificantDigits, true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccFrequencyError, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccFrequencyError, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -154,7 +154,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccChipRateError, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccChipRateError, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -164,7 +164,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     RFmx.RFSigAn.DoubleFormattingMode.SignificantDigits, true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakCde, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakCde, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -174,7 +174,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                       new RFmx.RFSigAn.LogUnitsFormatter(), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakCdeCode, new Dictionary<string, int> {
+               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakCdeCode, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -183,19 +183,19 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakCdeBranch, new Dictionary<string, int> {
+               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakCdeBranch, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                }, true, true, Name.AttributeName.ModAcc_Results_PeakCDEBranch, AttributeTag.ModAcc_Results_PeakCDEBranch.ToString(),
                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string> {
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.I, IRFmxWcdma.WcdmaMXCdeBranch.I.ToString() },
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.Q, IRFmxWcdma.WcdmaMXCdeBranch.Q.ToString() },
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.Iq, "I and Q" }
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.I, WcdmaMX.WcdmaMXCdeBranch.I.ToString() },
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.Q, WcdmaMX.WcdmaMXCdeBranch.Q.ToString() },
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.Iq, "I and Q" }
                }, 0, true, filterRange: false));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakActiveCde, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakActiveCde, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -205,7 +205,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                          new RFmx.RFSigAn.LogUnitsFormatter(), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakActiveCdeSpreadingFactor, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakActiveCdeSpreadingFactor, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -214,7 +214,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakActiveCdeCode, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakActiveCdeCode, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -223,19 +223,19 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakActiveCdeBranch, new Dictionary<string, int> {
+               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakActiveCdeBranch, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                }, true, true, Name.AttributeName.ModAcc_Results_PeakActiveCDEBranch, AttributeTag.ModAcc_Results_PeakActiveCDEBranch.ToString(),
                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string> {
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.I, IRFmxWcdma.WcdmaMXCdeBranch.I.ToString() },
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.Q, IRFmxWcdma.WcdmaMXCdeBranch.Q.ToString() },
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.Iq, "I and Q" }
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.I, WcdmaMX.WcdmaMXCdeBranch.I.ToString() },
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.Q, WcdmaMX.WcdmaMXCdeBranch.Q.ToString() },
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.Iq, "I and Q" }
                }, 0, true, filterRange: false));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPschPower, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPschPower, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -247,7 +247,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                       new RFmx.RFSigAn.LogUnitsFormatter(), true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccSschPower, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccSschPower, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -259,7 +259,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                       new RFmx.RFSigAn.LogUnitsFormatter(), true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccDpchTimingOffset, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccDpchTimingOffset, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -270,7 +270,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                       0, RFmx.RFSigAn.DoubleFormattingMode.SignificantDigits, true));
 
             measurementResults.Add(AttributeFactory.CreateDoubleAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakRcde, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakRcde, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -280,7 +280,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                       new RFmx.RFSigAn.LogUnitsFormatter(), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakRcdeSpreadingFactor, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakRcdeSpreadingFactor, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -289,7 +289,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakRcdeCode, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakRcdeCode, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -298,19 +298,19 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccPeakRcdeBranch, new Dictionary<string, int> {
+               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccPeakRcdeBranch, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
                }, true, true, Name.AttributeName.ModAcc_Results_PeakRCDEBranch, AttributeTag.ModAcc_Results_PeakRCDEBranch.ToString(),
                CarrierMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string> {
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.I, IRFmxWcdma.WcdmaMXCdeBranch.I.ToString() },
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.Q, IRFmxWcdma.WcdmaMXCdeBranch.Q.ToString() },
-                    { (long)IRFmxWcdma.WcdmaMXCdeBranch.Iq, "I and Q" }
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.I, WcdmaMX.WcdmaMXCdeBranch.I.ToString() },
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.Q, WcdmaMX.WcdmaMXCdeBranch.Q.ToString() },
+                    { (long)WcdmaMX.WcdmaMXCdeBranch.Iq, "I and Q" }
                }, 0, true, filterRange: false));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccDetectedChannelNumberOfDetectedChannels, new Dictionary<string, int> {
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccDetectedChannelNumberOfDetectedChannels, new Dictionary<string, int> {
                     {SelectorStringKeywords.WCDMASignal, 0 },  //Default Selector string
                     {SelectorStringKeywords.WCDMAResult, 0 },  //Default Selector string
                     {SelectorStringKeywords.CarrierResult, index },
@@ -332,38 +332,38 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
             var measurementResults = new List<RFSigAn.IDriverAttribute>();
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccDetectedChannelSpreadingFactor,
+               RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccDetectedChannelSpreadingFactor,
                AttributeUtility.AppendSelectorString(parentIndexAttribute, SelectorStringKeywords.ChannelResult, index),
                true, true, Name.AttributeName.ModAcc_Results_DetectedChannel_SpreadingFactor, AttributeTag.ModAcc_Results_DetectedChannel_SpreadingFactor.ToString(),
                ChannelMeasurementFolder, detectedChannelVisibilityStateChecker, 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                       new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateIntegerAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccDetectedChannelSpreadingCode,
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccDetectedChannelSpreadingCode,
                 AttributeUtility.AppendSelectorString(parentIndexAttribute, SelectorStringKeywords.ChannelResult, index),
                 true, true, Name.AttributeName.ModAcc_Results_DetectedChannel_SpreadingCode, AttributeTag.ModAcc_Results_DetectedChannel_SpreadingCode.ToString(),
                 ChannelMeasurementFolder, detectedChannelVisibilityStateChecker, 0, new RFmx.RFSigAn.DefaultMetricUnitsChecker(RFmx.RFSigAn.Units.None),
                      new RFmx.RFSigAn.DefaultIntegerRangeChecker(int.MinValue, int.MaxValue), true));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccDetectedChannelModulationType,
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccDetectedChannelModulationType,
                 AttributeUtility.AppendSelectorString(parentIndexAttribute, SelectorStringKeywords.ChannelResult, index),
                 true, true, Name.AttributeName.ModAcc_Results_DetectedChannel_ModulationType,
                 AttributeTag.ModAcc_Results_DetectedChannel_ModulationType.ToString(), ChannelMeasurementFolder, detectedChannelVisibilityStateChecker, new Dictionary<long, string> {
-                     {(long) IRFmxWcdma.WcdmaMXWcdmaModulationType.BpskQpsk, "BPSK/QPSK" },
-                     {(long) IRFmxWcdma.WcdmaMXWcdmaModulationType.Qam4_16, "4PAM/16QAM" },
-                     {(long) IRFmxWcdma.WcdmaMXWcdmaModulationType.Qam64, "64QAM" },
+                     {(long) WcdmaMX.WcdmaMXWcdmaModulationType.BpskQpsk, "BPSK/QPSK" },
+                     {(long) WcdmaMX.WcdmaMXWcdmaModulationType.Qam4_16, "4PAM/16QAM" },
+                     {(long) WcdmaMX.WcdmaMXWcdmaModulationType.Qam64, "64QAM" },
 
                 }, 0, true, filterRange: false));
 
             measurementResults.Add(AttributeFactory.CreateEnumAttribute(RFmx.RFSigAn.AttributeAccess.ReadOnly,
-                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)IRFmxWcdma.WcdmaMXResultsProperties.ModAccDetectedChannelBranch,
+                RFmx.RFSigAn.UpdateBehavior.Immediate, (int)WcdmaMX.WcdmaMXResultsProperties.ModAccDetectedChannelBranch,
                 AttributeUtility.AppendSelectorString(parentIndexAttribute, SelectorStringKeywords.ChannelResult, index),
                 true, true, Name.AttributeName.ModAcc_Results_DetectedChannel_Branch, AttributeTag.ModAcc_Results_DetectedChannel_Branch.ToString(),
                 ChannelMeasurementFolder, detectedChannelVisibilityStateChecker, new Dictionary<long, string> {
-                     { (long)IRFmxWcdma.WcdmaMXCdeBranch.I, IRFmxWcdma.WcdmaMXCdeBranch.I.ToString() },
-                     { (long)IRFmxWcdma.WcdmaMXCdeBranch.Q, IRFmxWcdma.WcdmaMXCdeBranch.Q.ToString() },
-                     { (long)IRFmxWcdma.WcdmaMXCdeBranch.Iq, "I and Q" }
+                     { (long)WcdmaMX.WcdmaMXCdeBranch.I, WcdmaMX.WcdmaMXCdeBranch.I.ToString() },
+                     { (long)WcdmaMX.WcdmaMXCdeBranch.Q, WcdmaMX.WcdmaMXCdeBranch.Q.ToString() },
+                     { (long)WcdmaMX.WcdmaMXCdeBranch.Iq, "I and Q" }
                 }, 0, true, filterRange: false));
 
             return measurementResults;
@@ -379,13 +379,13 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
 
         private List<RFSigAn.IRepeatedAttributesCollection> CreateChannelResultsGroup(RFSigAn.IDriverAttribute parentIndexAttribute, int index)
         {
-            List<RFSigAn.IRepeatedAttributesCollection> rrmDetectedChannels = new List<RFSigAn.IRepeatedAttributesCollection>();
+            List<RFSigAn.IRepeatedAttributesCollection> channelResultsCollections = new List<RFSigAn.IRepeatedAttributesCollection>();
             var dictionary = new Dictionary<long, string>();
             for(int j = 0; j < ((IntegerCoercibleAttribute)_numberOfDetectedChannelsToReportAttribute).CurrentValue; j++)
             {
                 dictionary.Add(j, j.ToString());
             }
-            rrmDetectedChannels.Add(RFSigAn.RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(
+            channelResultsCollections.Add(RFSigAn.RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(
                 _numberOfDetectedChannelsToReportAttribute,
                 AttributeFactory.CreateEnumAttribute( RFmx.RFSigAn.AttributeAccess.ReadOnly,
                     RFmx.RFSigAn.UpdateBehavior.Lazy, 0, new Dictionary<string, int> {
@@ -395,7 +395,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                     }, false, true, Name.AttributeName.ModAcc_Results_DetectedChannel_ChannelIndex, AttributeTag.ModAcc_Results_DetectedChannel_ChannelIndex.ToString(),
                     ChannelMeasurementFolder, new RFmx.RFSigAn.MeasurementResultStateChecker(_measurementEnabledTag), dictionary,0,true, filterRange: false),
                 CreateChannelResultsInstance));
-            return rrmDetectedChannels;
+            return channelResultsCollections;
         }
     }
 }

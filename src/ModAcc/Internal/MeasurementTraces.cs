@@ -123,7 +123,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
 
         static List<IDriverAttribute> CreateConstellationTraceAttributes(IDriverAttribute parentIndexAttribute,
             int index, string label, string traceTag,
-            AttributeFactory.FetchComplexTraceArrayDelegate fetchcomplexTraceArrayDelegate,
+            AttributeFactory.FetchComplexTraceArrayDelegate fetchComplexTraceArrayDelegate,
             IEnumerable<string> plotLegendLabels = null)
         {
             plotLegendLabels = plotLegendLabels ?? Enumerable.Empty<string>();
@@ -145,7 +145,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                 folder,
                 new MeasurementTraceStateChecker(_measurementEnabledTag, _measurementTraceEnabledTag),
                 new SingleElementSelectorStringsBuilder(selectorStrings),
-                fetchcomplexTraceArrayDelegate,
+                fetchComplexTraceArrayDelegate,
                 new DefaultMetricUnitsChecker(Units.None),
                 plotLegendLabels);
 

@@ -27,31 +27,31 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
 
         public static IEnumerable<IRepeatedAttributesCollection> CreateResultsCollections()
         {
-            List<IRepeatedAttributesCollection> WCDMASem = new List<IRepeatedAttributesCollection>();
-            var NumberOfCarriers = AttributeFactory.CreateIntegerCoercibleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5242894, new System.Collections.Generic.Dictionary<string, int>
+            List<IRepeatedAttributesCollection> resultsCollections = new List<IRepeatedAttributesCollection>();
+            var numberOfCarriersAttribute = AttributeFactory.CreateIntegerCoercibleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
+            5242894, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
                     0
                 }
             }, true, true, "Number of  Carriers", AttributeTag.SEM_Result_Carrier_NumberofCarriers.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 1L, new DefaultMetricUnitsChecker(Units.None), new Range(1L, int.MaxValue), true);
-            WCDMASem.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(NumberOfCarriers, AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnlyBeforeMeasure, 0, new Dictionary<string, int> {
+            resultsCollections.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(numberOfCarriersAttribute, AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnlyBeforeMeasure, 0, new Dictionary<string, int> {
                     { AttributeGroupNames.WCDMASignal, 0 },
                     { AttributeGroupNames.WCDMAResult, 0 } }, false, true, "Carrier Index", AttributeTag.SEM_Result_Carrier_CarrierIndex.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string>() { { 0L, "0" } }, 0L, true, false), CreateCarrierResultsInstance));
-            var NumberOfOffsets = AttributeFactory.CreateIntegerCoercibleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275659, new System.Collections.Generic.Dictionary<string, int>
+            var numberOfOffsetsAttribute = AttributeFactory.CreateIntegerCoercibleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
+            5275659, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
                     0
                 }
             }, true, true, "Number of  Offsets", AttributeTag.SEM_Results_Offset_NumberofOffsets.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), 4L, new DefaultMetricUnitsChecker(Units.None), new Range(0L, int.MaxValue), true);
-            WCDMASem.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(NumberOfOffsets, AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnlyBeforeMeasure, 0, new Dictionary<string, int> { {
+            resultsCollections.Add(RepeatedAttributesCollectionFactory.CreateRepeatedAttributesCollection(numberOfOffsetsAttribute, AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnlyBeforeMeasure, 0, new Dictionary<string, int> { {
                         AttributeGroupNames.WCDMASignal,
                         0
                     }, { AttributeGroupNames.WCDMAResult, 0 } }, false, true, "Offset Index", AttributeTag.SEM_Results__Offset_OffsetIndex.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string>() { { 0L, "0" }, { 1L, "1" }, { 2L, "2" }, { 3L, "3" } }, 0L, true, false), CreateOffsetResultsInstance));
-            return WCDMASem;
+            return resultsCollections;
         }
         #region Carrier Results Type
 
@@ -61,7 +61,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
 
 
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5242895, new System.Collections.Generic.Dictionary<string, int>
+            5242895, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -72,7 +72,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Frequency Offset", AttributeTag.Carrier_Results_FrequencyOffset.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275653, new System.Collections.Generic.Dictionary<string, int>
+            5275653, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -83,7 +83,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Integration Bandwidth", AttributeTag.SEM_Carrier_Results_IntegrationBandwidth.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275693, new System.Collections.Generic.Dictionary<string, int>
+            5275693, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -98,7 +98,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Absolute Integrated Power", AttributeTag.SEM_Results_Carrier_AbsoluteIntegratedPower.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275694, new System.Collections.Generic.Dictionary<string, int>
+            5275694, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -113,7 +113,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Relative Integrated Power", AttributeTag.SEM_Results_Carrier_RelativeIntegratedPower.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275695, new System.Collections.Generic.Dictionary<string, int>
+            5275695, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -128,7 +128,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Absolute Peak Power", AttributeTag.SEM_Results_Carrier_AbsolutePeakPower.ToString(), CarrierMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             carrierResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275696, new System.Collections.Generic.Dictionary<string, int>
+            5275696, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -152,7 +152,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
 
 
             offsetResultsAttributes.Add(AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275709, new System.Collections.Generic.Dictionary<string, int>
+            5275709, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -167,7 +167,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Measurement Status", AttributeTag.SEM_Results_LowerOffset_MeasurementStatus.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string>() { { 0L, "Fail" }, { 1L, "Pass" } }, 0L, true, false));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275697, new System.Collections.Generic.Dictionary<string, int>
+            5275697, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -182,7 +182,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Start Frequency", AttributeTag.SEM_Results_LowerOffset_StartFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275698, new System.Collections.Generic.Dictionary<string, int>
+            5275698, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -197,7 +197,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Stop Frequency", AttributeTag.SEM_Results_LowerOffset_StopFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275700, new System.Collections.Generic.Dictionary<string, int>
+            5275700, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -212,7 +212,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Absolute Integrated Power", AttributeTag.SEM_Results_LowerOffset_AbsoluteIntegratedPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275701, new System.Collections.Generic.Dictionary<string, int>
+            5275701, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -227,7 +227,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Relative Integrated Power", AttributeTag.SEM_Results_LowerOffset_RelativeIntegratedPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275702, new System.Collections.Generic.Dictionary<string, int>
+            5275702, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -242,7 +242,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Absolute Peak Power", AttributeTag.SEM_Results_LowerOffset_AbsolutePeakPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275703, new System.Collections.Generic.Dictionary<string, int>
+            5275703, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -257,7 +257,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Relative Peak Power", AttributeTag.SEM_Results_LowerOffset_RelativePeakPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275704, new System.Collections.Generic.Dictionary<string, int>
+            5275704, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -272,7 +272,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Peak Frequency", AttributeTag.SEM_Results_LowerOffset_PeakFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275705, new System.Collections.Generic.Dictionary<string, int>
+            5275705, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -287,7 +287,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Margin", AttributeTag.SEM_Results_LowerOffset_Margin.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275706, new System.Collections.Generic.Dictionary<string, int>
+            5275706, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -302,7 +302,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Margin Absolute Power", AttributeTag.SEM_Results_LowerOffset_MarginAbsolutePower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275707, new System.Collections.Generic.Dictionary<string, int>
+            5275707, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -317,7 +317,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Margin Relative Power", AttributeTag.SEM_Results_LowerOffset_MarginRelativePower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275708, new System.Collections.Generic.Dictionary<string, int>
+            5275708, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -332,7 +332,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Lower Offset Margin Frequency", AttributeTag.SEM_Results_LowerOffset_MarginFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateEnumAttribute<long>(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275722, new System.Collections.Generic.Dictionary<string, int>
+            5275722, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -347,7 +347,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Measurement Status", AttributeTag.SEM_Results_UpperOffset_MeasurementStatus.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), new Dictionary<long, string>() { { 0L, "Fail" }, { 1L, "Pass" } }, 0L, true, false));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275710, new System.Collections.Generic.Dictionary<string, int>
+            5275710, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -362,7 +362,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Start Frequency", AttributeTag.SEM_Results_UpperOffset_StartFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275711, new System.Collections.Generic.Dictionary<string, int>
+            5275711, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -377,7 +377,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Stop Frequency", AttributeTag.SEM_Results_UpperOffset_StopFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275713, new System.Collections.Generic.Dictionary<string, int>
+            5275713, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -392,7 +392,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Absolute Integrated Power", AttributeTag.SEM_Results_UpperOffset_AbsoluteIntegratedPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275714, new System.Collections.Generic.Dictionary<string, int>
+            5275714, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -407,7 +407,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Relative Integrated Power", AttributeTag.SEM_Results_UpperOffset_RelativeIntegratedPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275715, new System.Collections.Generic.Dictionary<string, int>
+            5275715, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -422,7 +422,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Absolute Peak Power", AttributeTag.SEM_Results_UpperOffset_AbsolutePeakPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275716, new System.Collections.Generic.Dictionary<string, int>
+            5275716, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -437,7 +437,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Relative Peak Power", AttributeTag.SEM_Results_UpperOffset_RelativePeakPower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275717, new System.Collections.Generic.Dictionary<string, int>
+            5275717, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -452,7 +452,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Peak Frequency", AttributeTag.SEM_Results_UpperOffset_PeakFrequency.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Hertz), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new FrequencyFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275718, new System.Collections.Generic.Dictionary<string, int>
+            5275718, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -467,7 +467,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Margin", AttributeTag.SEM_Results_UpperOffset_Margin.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275719, new System.Collections.Generic.Dictionary<string, int>
+            5275719, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -482,7 +482,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Margin Absolute Power", AttributeTag.SEM_Results_UpperOffset_MarginAbsolutePower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Dbm), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275720, new System.Collections.Generic.Dictionary<string, int>
+            5275720, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
@@ -497,7 +497,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                 }
             }, true, true, "Upper Offset Margin Relative Power", AttributeTag.SEM_Results_UpperOffset_MarginRelativePower.ToString(), OffsetMeasurementFolder, new MeasurementResultStateChecker(_measurementEnabledTag), double.NaN, new DefaultMetricUnitsChecker(Units.Decibels), new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity), new LogUnitsFormatter(), true));
             offsetResultsAttributes.Add(AttributeFactory.CreateDoubleAttribute(AttributeAccess.ReadOnly, UpdateBehavior.OnMeasureSpectrum,
-            5275721, new System.Collections.Generic.Dictionary<string, int>
+            5275721, new Dictionary<string, int>
             {
                 {
                     AttributeGroupNames.WCDMASignal,
