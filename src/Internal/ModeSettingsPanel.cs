@@ -1,12 +1,16 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using NationalInstruments.InstrumentFramework.RFmx.RFSigAn;
+using NationalInstruments.InstrumentFramework.RFSigAn;
 
 namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
 {
-    internal sealed class ModeSettingsPanel : NationalInstruments.InstrumentFramework.RFmx.RFSigAn.BaseRFSigAnModeSettingsPanel, NationalInstruments.InstrumentFramework.RFSigAn.IModeSettingsPanelMultipleMeasurements, NationalInstruments.InstrumentFramework.RFSigAn.IModeSettingsPanel
+    internal sealed class ModeSettingsPanel : BaseRFSigAnModeSettingsPanel, IModeSettingsPanelMultipleMeasurements, IModeSettingsPanel
     {
         private const string AdvancedBlock = "Advanced";
         private const string AutoLevelBlock = "Auto Level";
-        public ModeSettingsPanel(NationalInstruments.InstrumentFramework.RFmx.RFSigAn.RFmxAttributeInfo selectedPortAttributeInfo, NationalInstruments.InstrumentFramework.RFmx.RFSigAn.RFmxAttributeInfo deembeddingFilePathAttributeInfo) : 
+        public ModeSettingsPanel(RFmxAttributeInfo selectedPortAttributeInfo, RFmxAttributeInfo deembeddingFilePathAttributeInfo) : 
                 base(selectedPortAttributeInfo, deembeddingFilePathAttributeInfo)
         {
         }
@@ -25,7 +29,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         {
             get
             {
-                return NationalInstruments.InstrumentFramework.RFmx.Wcdma.Resources.Strings.WcdmaLabel;
+                return Resources.Strings.WcdmaLabel;
             }
         }
 
@@ -36,9 +40,9 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         /// <param name="tierOneSettingsPanelBuilder">The tier one settings panel builder.</param>
         /// <param name="attributeDictionary">Key value pair of attribute with its tag as key.</param>
         /// <returns>The tier one personality view model attributes.</returns>
-        public System.Collections.Generic.IEnumerable<IViewModelAttribute> CreatePersonalityTier1ViewModelAttributes(NationalInstruments.InstrumentFramework.RFSigAn.ITierOneSettingsPanelBuilder tierOneSettingsPanelBuilder, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> attributeDictionary)
+        public IEnumerable<IViewModelAttribute> CreatePersonalityTier1ViewModelAttributes(ITierOneSettingsPanelBuilder tierOneSettingsPanelBuilder, Dictionary<string, IDriverAttribute> attributeDictionary)
         {
-            var viewmodelAttributes = new System.Collections.Generic.List<IViewModelAttribute>();
+            var viewmodelAttributes = new List<IViewModelAttribute>();
             viewmodelAttributes.AddRange(tierOneSettingsPanelBuilder.CreateViewModelAttributesFromTags(_personalitySectionTier1Tags, attributeDictionary));
             return viewmodelAttributes;
         }
@@ -48,11 +52,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         /// <param name="tierOneSettingsPanelBuilder">The tier one settings panel builder.</param>
         /// <param name="attributeDictionary">The attribute dictionary.</param>
         /// <param name="createTriggerHeaderSectionAction">The create trigger header section action.</param>
-        public override void CreateTriggerSection(ISettingsPanelViewModelAttributeBuilder builder, NationalInstruments.InstrumentFramework.RFSigAn.ITierOneSettingsPanelBuilder tierOneSettingsPanelBuilder, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> attributeDictionary, System.Func<NationalInstruments.InstrumentFramework.RFSigAn.IEnumAttribute<long>, NationalInstruments.InstrumentFramework.RFSigAn.IBooleanAttribute, System.IDisposable> createTriggerHeaderSectionAction)
+        public override void CreateTriggerSection(ISettingsPanelViewModelAttributeBuilder builder, ITierOneSettingsPanelBuilder tierOneSettingsPanelBuilder, Dictionary<string, IDriverAttribute> attributeDictionary, Func<IEnumAttribute<long>, IBooleanAttribute, IDisposable> createTriggerHeaderSectionAction)
         {
-            var viewmodelAttributes = new System.Collections.Generic.List<IViewModelAttribute>();
+            var viewmodelAttributes = new List<IViewModelAttribute>();
             viewmodelAttributes.AddRange(tierOneSettingsPanelBuilder.CreateViewModelAttributesFromTags(_triggerSectionTier1Tags, attributeDictionary));
-            using (var headerGroup = createTriggerHeaderSectionAction(attributeDictionary[AttributeTag.Trigger_Type.ToString()] as NationalInstruments.InstrumentFramework.RFSigAn.IEnumAttribute<long>, attributeDictionary[NationalInstruments.InstrumentFramework.RFmx.RFSigAn.ForceTriggerAttribute.ForceTriggerAttributeTag] as NationalInstruments.InstrumentFramework.RFSigAn.IBooleanAttribute))
+            using (var headerGroup = createTriggerHeaderSectionAction(attributeDictionary[AttributeTag.Trigger_Type.ToString()] as IEnumAttribute<long>, attributeDictionary[ForceTriggerAttribute.ForceTriggerAttributeTag] as IBooleanAttribute))
             {
                 foreach (var viewmodelAttribute in viewmodelAttributes)
                 {
@@ -68,11 +72,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         /// <param name="attributeDictionary">Dictionary of attributes, with their tags as its key.</param>
         /// <param name="attributeCollectionDictionary">Dictionary of attribute collection, with their tags as its key.</param>
         /// <returns>Return RFmx specific ViewModelAttribute List Creator Delegate for frequency item.</returns>
-        public ViewModelAttributeListCreatorDelegate CreateFrequencyTier2ViewModelAttributeListCreatorDelegate(NationalInstruments.InstrumentFramework.RFSigAn.ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> attributeDictionary, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IRepeatedAttributesCollection> attributeCollectionDictionary)
+        public ViewModelAttributeListCreatorDelegate CreateFrequencyTier2ViewModelAttributeListCreatorDelegate(ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, Dictionary<string, IDriverAttribute> attributeDictionary, Dictionary<string, IRepeatedAttributesCollection> attributeCollectionDictionary)
         {
             return () =>
                 {
-                    var viewModelAttributes = new System.Collections.Generic.List<IViewModelAttribute>();
+                    var viewModelAttributes = new List<IViewModelAttribute>();
                     viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateViewModelAttributesFromTags(_frequencyTier2Tags.Select(x => x.ToString()), attributeDictionary));
                     viewModelAttributes.AddRange(CreateInstrumentTier2FrequencyReferenceGroup(tierTwoSettingsPanelBuilder, attributeDictionary));
                     viewModelAttributes.AddRange(CreateInstrumentTier2LOGroup(tierTwoSettingsPanelBuilder, attributeDictionary));
@@ -87,11 +91,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         /// <param name="attributeDictionary">Dictionary of attributes, with their tags as its key.</param>
         /// <param name="attributeCollectionDictionary">Dictionary of attribute collection, with their tags as its key.</param>
         /// <returns>Return RFmx specific ViewModelAttribute List Creator Delegate for amplitude item.</returns>
-        public ViewModelAttributeListCreatorDelegate CreateAmplitudeTier2ViewModelAttributeListCreatorDelegate(NationalInstruments.InstrumentFramework.RFSigAn.ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> attributeDictionary, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IRepeatedAttributesCollection> attributeCollectionDictionary)
+        public ViewModelAttributeListCreatorDelegate CreateAmplitudeTier2ViewModelAttributeListCreatorDelegate(ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, Dictionary<string, IDriverAttribute> attributeDictionary, Dictionary<string, IRepeatedAttributesCollection> attributeCollectionDictionary)
         {
             return () =>
                 {
-                    var viewModelAttribute = new System.Collections.Generic.List<IViewModelAttribute>();
+                    var viewModelAttribute = new List<IViewModelAttribute>();
                     viewModelAttribute.AddRange(tierTwoSettingsPanelBuilder.CreateGroupViewModelAttributes(attributeDictionary, _amplitudeTier2TagsBeforeAutoLevelAndAutoLevel));
                     viewModelAttribute.AddRange(base.CreateDeembeddingViewModelAttributeList(tierTwoSettingsPanelBuilder, attributeDictionary));
                     viewModelAttribute.AddRange(tierTwoSettingsPanelBuilder.CreateGroupWithAttributes(AdvancedBlock, GetAmplitudeTier2Attributes(tierTwoSettingsPanelBuilder, attributeDictionary)));
@@ -106,7 +110,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         /// <param name="attributeDictionary">Dictionary of attributes, with their tags as its key.</param>
         /// <param name="attributeCollectionDictionary">Dictionary of attribute collection, with their tags as its key.</param>
         /// <returns>Return RFmx specific ViewModelAttribute List Creator Delegate for bandwidth item.</returns>
-        public ViewModelAttributeListCreatorDelegate CreateBandwidthTier2ViewModelAttributeListCreatorDelegate(NationalInstruments.InstrumentFramework.RFSigAn.ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> attributeDictionary, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IRepeatedAttributesCollection> attributeCollectionDictionary)
+        public ViewModelAttributeListCreatorDelegate CreateBandwidthTier2ViewModelAttributeListCreatorDelegate(ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, Dictionary<string, IDriverAttribute> attributeDictionary, Dictionary<string, IRepeatedAttributesCollection> attributeCollectionDictionary)
         {
             return () =>
                 {
@@ -120,11 +124,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         /// <param name="tierTwoSettingsPanelBuilder">TierTwoSettingsPanelBuilder used to build the UI.</param>
         /// <param name="attributeDictionary">Dictionary of attributes, with their tags as its key.</param>
         /// <returns>Return RFmx specific ViewModelAttribute List Creator Delegate for trigger item.</returns>
-        public override ViewModelAttributeListCreatorDelegate CreateTriggerTier2ViewModelAttributeListCreatorDelegate(NationalInstruments.InstrumentFramework.RFSigAn.ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> attributeDictionary)
+        public override ViewModelAttributeListCreatorDelegate CreateTriggerTier2ViewModelAttributeListCreatorDelegate(ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, Dictionary<string, IDriverAttribute> attributeDictionary)
         {
             return () =>
                 {
-                    var viewModelAttributes = new System.Collections.Generic.List<IViewModelAttribute>();
+                    var viewModelAttributes = new List<IViewModelAttribute>();
                     viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateViewModelAttributesFromTags(_triggerTier2Tags.Select(x => x.ToString()), attributeDictionary));
                     viewModelAttributes.AddRange(CreateInstrumentTier2StartTriggerGroup(tierTwoSettingsPanelBuilder, attributeDictionary));
                     viewModelAttributes.AddRange(CreateInstrumentTier2AdvanceTriggerGroup(tierTwoSettingsPanelBuilder, attributeDictionary));
@@ -139,35 +143,35 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         /// <param name="attributeDictionary">Dictionary of attributes, with their tags as its key.</param>
         /// <param name="attributeCollectionDictionary">Dictionary of attribute collection, with their tags as its key.</param>
         /// <returns>Return tier two list items for instrument settings panel view model</returns>
-        public override System.Collections.Generic.IEnumerable<IInstrumentPanelsTierTwoListItem> CreateAdditionalModeTierTwoListItems(NationalInstruments.InstrumentFramework.RFSigAn.ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> attributeDictionary, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IRepeatedAttributesCollection> attributeCollectionDictionary)
+        public override IEnumerable<IInstrumentPanelsTierTwoListItem> CreateAdditionalModeTierTwoListItems(ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, Dictionary<string, IDriverAttribute> attributeDictionary, Dictionary<string, IRepeatedAttributesCollection> attributeCollectionDictionary)
         {
             var carrierIndexAttributeCollection = attributeCollectionDictionary[AttributeTag.Carrier_CarrierIndex.ToString()];
             ViewModelAttributeListCreatorDelegate attributeListCreatorDelegate = () =>
                 {
                     return CollectViewModelAttributes(tierTwoSettingsPanelBuilder, attributeDictionary, attributeCollectionDictionary);
                 };
-            return new[] { tierTwoSettingsPanelBuilder.CreateRepeatedCapabilityUI(NationalInstruments.InstrumentFramework.RFmx.Wcdma.Resources.Strings.WcdmaLabel, NationalInstruments.InstrumentFramework.RFmx.Wcdma.Resources.Strings.WcdmaLabel, new[] { carrierIndexAttributeCollection }, attributeListCreatorDelegate) };
+            return new[] { tierTwoSettingsPanelBuilder.CreateRepeatedCapabilityUI(Resources.Strings.WcdmaLabel, Resources.Strings.WcdmaLabel, new[] { carrierIndexAttributeCollection }, attributeListCreatorDelegate) };
         }
 
-        private System.Collections.Generic.IEnumerable<IViewModelAttribute> CollectViewModelAttributes(NationalInstruments.InstrumentFramework.RFSigAn.ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> attributeDictionary, System.Collections.Generic.Dictionary<string, NationalInstruments.InstrumentFramework.RFSigAn.IRepeatedAttributesCollection> attributeCollectionDictionary)
+        private IEnumerable<IViewModelAttribute> CollectViewModelAttributes(ITierTwoSettingsPanelBuilder tierTwoSettingsPanelBuilder, Dictionary<string, IDriverAttribute> attributeDictionary, Dictionary<string, IRepeatedAttributesCollection> attributeCollectionDictionary)
         {
-            var viewModelAttributes = new System.Collections.Generic.List<IViewModelAttribute>();
-            viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateViewModelAttributesFromTags(new System.Collections.Generic.List<string>() { AttributeTag.Band.ToString() }, attributeDictionary));
-            var attributeCollectionTags = new System.Collections.Generic.List<string>() { AttributeTag.Carrier_NumberofCarriers.ToString() };
+            var viewModelAttributes = new List<IViewModelAttribute>();
+            viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateViewModelAttributesFromTags(new List<string>() { AttributeTag.Band.ToString() }, attributeDictionary));
+            var attributeCollectionTags = new List<string>() { AttributeTag.Carrier_NumberofCarriers.ToString() };
             viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateViewModelAttributesFromCollection(AttributeTag.Carrier_CarrierIndex.ToString(), attributeCollectionDictionary, attributeCollectionTags).ToList());
             viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateViewModelAttributesFromTags(_personalitySectionTier2TagsWithNoGroupHeader.Select(x => x.ToString()), attributeDictionary));
             return viewModelAttributes;
         }
 
         // Additional RFmx Mode Tier1 settings.
-        private static readonly System.Collections.Generic.IList<string>[] _personalitySectionTier1Tags = new[]
+        private static readonly IList<string>[] _personalitySectionTier1Tags = new[]
         {
             new[] { AttributeTag.CenterFrequency.ToString(), AttributeTag.LinkDirection.ToString() },
             new[] { AttributeTag.ReferenceLevel.ToString(), AttributeTag.AutoLevel_ActionButton.ToString() }
         };
 
         /// <summary>Represents the tier one trigger section tags.</summary>
-        private static readonly System.Collections.Generic.IList<string>[] _triggerSectionTier1Tags = new[]
+        private static readonly IList<string>[] _triggerSectionTier1Tags = new[]
         {
             new[]
             {
@@ -191,14 +195,14 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         };
 
         /// <summary>represents the frequency section tier2 tags.</summary>
-        private static readonly System.Collections.Generic.IEnumerable<string> _frequencyTier2Tags = new System.Collections.Generic.List<string>()
+        private static readonly IEnumerable<string> _frequencyTier2Tags = new List<string>()
         {
             AttributeTag.CenterFrequency.ToString(),
-            NationalInstruments.InstrumentFramework.RFmx.RFSigAn.InstrAttributeTag.LORejection_Enabled.ToString()
+            InstrAttributeTag.LORejection_Enabled.ToString()
         };
 
         /// <summary>represents the amplitude section tier2 tags.</summary>
-        private static readonly System.Collections.Generic.IEnumerable<string> _amplitudeTier2TagsBeforeAutoLevel = new System.Collections.Generic.List<string>()
+        private static readonly IEnumerable<string> _amplitudeTier2TagsBeforeAutoLevel = new List<string>()
         {
             AttributeTag.ReferenceLevel.ToString(),
             AttributeTag.ExternalAttenuation.ToString(),
@@ -206,7 +210,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         };
 
         /// <summary>represents the amplitude section auto level tier2 tags.</summary>
-        private static readonly System.Collections.Generic.IEnumerable<string> _autoLevelTier2Tags = new System.Collections.Generic.List<string>()
+        private static readonly IEnumerable<string> _autoLevelTier2Tags = new List<string>()
         {
             AttributeTag.AutoLevel_ActionButton.ToString(),
             AttributeTag.AutoLevel_Measurement_Interval.ToString(),
@@ -214,7 +218,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
         };
 
         /// <summary>Represents the trigger section tier2 tags.</summary>
-        private static readonly System.Collections.Generic.IEnumerable<string> _triggerTier2Tags = new System.Collections.Generic.List<string>()
+        private static readonly IEnumerable<string> _triggerTier2Tags = new List<string>()
         {
             AttributeTag.Trigger_Type.ToString(),
             AttributeTag.Trigger_IQPowerEdge_Source.ToString(),
@@ -226,10 +230,10 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
             AttributeTag.Trigger_Delay.ToString(),
             AttributeTag.Trigger_MinimumQuietTime_Mode.ToString(),
             AttributeTag.Trigger_MinimumQuietTime_Duration.ToString(),
-            NationalInstruments.InstrumentFramework.RFmx.RFSigAn.InstrAttributeTag.ForceTrigger.ToString()
+            InstrAttributeTag.ForceTrigger.ToString()
         };
 
-        private static readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.IList<string>> _amplitudeTier2TagsBeforeAutoLevelAndAutoLevel = new System.Collections.Generic.Dictionary<string, System.Collections.Generic.IList<string>>()
+        private static readonly Dictionary<string, IList<string>> _amplitudeTier2TagsBeforeAutoLevelAndAutoLevel = new Dictionary<string, IList<string>>()
         {
             [string.Empty] = _amplitudeTier2TagsBeforeAutoLevel.Select(x => x.ToString()).ToList(),
             [AutoLevelBlock] = _autoLevelTier2Tags.Select(x => x.ToString()).ToList(),

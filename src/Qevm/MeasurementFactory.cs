@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using NationalInstruments.InstrumentFramework.RFmx.Mode;
 using NationalInstruments.InstrumentFramework.RFmx.RFSigAn;
 using NationalInstruments.InstrumentFramework.RFSigAn;
@@ -20,7 +21,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Qevm
         public int MeasurementEnabledAttributeIdentifier => Measurement.MeasurementEnabledAttributeIdentifier;
 
         /// <inheritdoc />
-        public IMeasurement CreateMeasurement(System.Collections.Generic.IEnumerable<IDriverAttribute> modeAttributes, IMarkerCollection modeMarkerCollection, AttributeCreationInfo attributeCreationInfo)
+        public IMeasurement CreateMeasurement(IEnumerable<IDriverAttribute> modeAttributes, IMarkerCollection modeMarkerCollection, AttributeCreationInfo attributeCreationInfo)
         {
             return new Measurement(modeAttributes, modeMarkerCollection, attributeCreationInfo);
         }

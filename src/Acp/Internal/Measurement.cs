@@ -66,7 +66,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Acp.Internal
 
     public override IEnumerable<IDriverAttribute> CreateAttributes()
     {
-      System.Collections.Generic.IEnumerable<NationalInstruments.InstrumentFramework.RFSigAn.IDriverAttribute> driverAttributes = MeasurementAttributes.CreateMeasurementAttributes();
+      var driverAttributes = MeasurementAttributes.CreateMeasurementAttributes();
       _measurementEnabledAttribute = driverAttributes.GetAttributeFromTag(_measurementEnabledTag);
       return driverAttributes;
     }

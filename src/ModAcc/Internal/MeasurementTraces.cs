@@ -128,7 +128,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
         {
             plotLegendLabels = plotLegendLabels ?? Enumerable.Empty<string>();
 
-            var folder = CarrierFolder;
             var selectorStrings = AttributeUtility.AppendSelectorString(parentIndexAttribute,
                 CarrierSpecifier, index);
 
@@ -142,7 +141,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                 true,
                 label,
                 traceTag,
-                folder,
+                CarrierFolder,
                 new MeasurementTraceStateChecker(_measurementEnabledTag, _measurementTraceEnabledTag),
                 new SingleElementSelectorStringsBuilder(selectorStrings),
                 fetchComplexTraceArrayDelegate,
@@ -158,7 +157,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
             AttributeFactory.FetchAnalogWaveformDelegate fetchAnalogWaveformDelegate,
             IUnitsChecker unitsChecker)
         {
-            var folder = CarrierFolder;
             var selectorStrings = AttributeUtility.AppendSelectorString(parentIndexAttribute,
                 CarrierSpecifier, index);
 
@@ -171,7 +169,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                 true,
                 label,
                 traceTag,
-                folder,
+                CarrierFolder,
                 new MeasurementTraceStateChecker(_measurementEnabledTag, _measurementTraceEnabledTag),
                 fetchAnalogWaveformDelegate,
                 unitsChecker,
@@ -186,7 +184,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
             AttributeFactory.FetchPointTraceDelegate fetchPointTraceDelegate,
             IUnitsChecker unitsChecker)
         {
-            var folder = CarrierFolder;
             var selectorStrings = AttributeUtility.AppendSelectorString(parentIndexAttribute,
                 CarrierSpecifier, index);
 
@@ -199,7 +196,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.ModAcc.Internal
                 true,
                 label,
                 traceTag,
-                folder,
+                CarrierFolder,
                 new MeasurementTraceStateChecker(_measurementEnabledTag, _measurementTraceEnabledTag),
                 fetchPointTraceDelegate,
                 Units.None,

@@ -22,7 +22,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
         public static IEnumerable<ITrace> CreateMeasurementTraces(IEnumerable<IDriverAttribute> modeAttributes, IEnumerable<IRepeatedAttributesCollection> modeRepeatedAttributesCollections, IMarkerCollection modeMarkerCollection)
         {
             // For each trace, we need an ITrace object and corresponding attributes from each parent mode.
-            var traceList = new List<ITrace>
+            return new List<ITrace>
             {
                 TraceFactory.CreateSemTrace(
                     CreateSemSpectrumAttribute(),
@@ -38,8 +38,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
                     _traceLabel,
                     ConfigurationLexicon.SEMTrace),
             };
-
-            return traceList;
         }
 
         private static IDriverAttribute CreateSemSpectrumAttribute() => AttributeFactory.CreateFloatSpectrumAttribute(
@@ -102,13 +100,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Sem.Internal
 
         private static IEnumerable<IDriverAttribute> CreateAttributesDeterminingTraceAvailability(IEnumerable<IDriverAttribute> modeAttributes)
         {
-            var attributesDeterminingMeasurementTraceAvailability = new List<IDriverAttribute>
+            return new List<IDriverAttribute>
             {
                 modeAttributes.GetAttributeFromTag(_measurementEnabledTag),
                 modeAttributes.GetAttributeFromTag(_measurementTraceEnabledTag),
             };
-
-            return attributesDeterminingMeasurementTraceAvailability;
         }
     } // MeasurementTraces
 }
