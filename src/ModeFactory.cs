@@ -77,7 +77,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma
 
         public IEnumerable<IDriverAttribute> GetAttributesThatNeedToBeQueriedInErroredState(IDictionary<string, IDriverAttribute> modeAttributesByTag, IEnumerable<IDriverAttribute> attributes)
         {
-            return ModeAttributes.GetAttributesThatNeedTobeQueriedInErroredState(modeAttributesByTag, attributes);
+            return ModeAttributes.GetAttributesThatNeedToBeQueriedInErroredState(modeAttributesByTag, attributes);
         }
 
         public IEnumerable<string> GetDataCaptureConfigurationAttributesTag()

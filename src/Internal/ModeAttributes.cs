@@ -91,7 +91,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Wcdma.Internal
             return _attributesThatOverrideDriverDefault.Select(x => modeAttributesByTag[x.ToString()]).ToList();
         }
 
-        public static IEnumerable<IDriverAttribute> GetAttributesThatNeedTobeQueriedInErroredState(IDictionary<string, IDriverAttribute> modeAttributesByTag, IEnumerable<IDriverAttribute> attributes)
+        public static IEnumerable<IDriverAttribute> GetAttributesThatNeedToBeQueriedInErroredState(IDictionary<string, IDriverAttribute> modeAttributesByTag, IEnumerable<IDriverAttribute> attributes)
         {
             return _attributesThatNeedToBeQueriedInErroredState.Select(x => modeAttributesByTag[x.ToString()]).Where(x => attributes.Contains(x)).ToList();
         }
